@@ -1,0 +1,622 @@
+namespace RaltaLia.Instruments.RalneVan
+{
+    using RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
+    using RaltaLia.Settings;
+    using System.ComponentModel;
+
+    public partial class RalneVanSettings : Setting
+    {
+        /// <summary>
+        /// Hidden from the property editor and has no setter, so users never change it here; the
+        /// field is set elsewhere in the class.
+        /// </summary>
+        [Browsable(false)]
+        public bool LoadSwitch
+        {
+            get
+            {
+                return this.loadSwitch;
+            }
+        }
+
+        /// <summary>
+        /// Hidden and read-only in the editor, like LoadSwitch; only code in this class can change
+        /// the field.
+        /// </summary>
+        [Browsable(false)]
+        public bool ManualOnly
+        {
+            get
+            {
+                return this.manualOnly;
+            }
+        }
+
+        /// <summary>
+        /// DefaultValue only tells the editor and serializer what the reset value is. It never
+        /// assigns the field, so the field's starting value has to be set separately to keep the
+        /// two in agreement.
+        /// </summary>
+        [Browsable(true), TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 0.01f), Localizable(true), ReadOnly(false), Validation(typeof(float), (float) 0.005f, (float) 1f, "0.000", false), Step(0.1f, 0.001f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingMlInertiaName", "")]
+        public float MlInertia
+        {
+            get
+            {
+                return this.mlInertia;
+            }
+            set
+            {
+                this.mlInertia = value;
+            }
+        }
+
+        /// <summary>
+        /// Validation takes the value type, the lower and upper bounds, the display format and a
+        /// flag. Here friction torque is held between 0.05 and 3 and shown with two decimals.
+        /// </summary>
+        [Localizable(true), TypeConverter(typeof(FloatTypeConverter)), Step(0.1f, 0.01f), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingMlFrictionTorqueName", ""), Validation(typeof(float), (float) 0.05f, (float) 3f, "0.00", false), DefaultValue((float) 0.05f), Browsable(true)]
+        public float MlFrictionTorque
+        {
+            get
+            {
+                return this.mlFrictionTorque;
+            }
+            set
+            {
+                this.mlFrictionTorque = value;
+            }
+        }
+
+        /// <summary>
+        /// default(MechanicalLoadType) is the enum member whose value is zero. If the enum is
+        /// renumbered, the default shown in the editor changes with it.
+        /// </summary>
+        [Browsable(true), TypeConverter(typeof(EnumerationConverter)), Localizable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingMlTypeName", ""), DefaultValue(default(MechanicalLoadType))]
+        public MechanicalLoadType MlType
+        {
+            get
+            {
+                return this.mlType;
+            }
+            set
+            {
+                this.mlType = value;
+            }
+        }
+
+        /// <summary>
+        /// Counter-clockwise speed is kept as a signed value from -2500 to 0, so the sign alone
+        /// carries the direction. It shares its label key with the clockwise and four-quadrant
+        /// speeds, so all three show the same caption.
+        /// </summary>
+        [TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 0f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSpSpeedName", ""), Localizable(true), Browsable(true), ReadOnly(false), Validation(typeof(float), (float) -2500f, (float) 0f, "0", false), Step(1f, 10f)]
+        public float SpCSPrimeMoverCCW
+        {
+            get
+            {
+                return this.spCSPrimeMoverCCW;
+            }
+            set
+            {
+                this.spCSPrimeMoverCCW = value;
+            }
+        }
+
+        /// <summary>
+        /// This is the clockwise mirror of SpCSPrimeMoverCCW. It takes only 0 to 2500, so a
+        /// negative entry is outside its range.
+        /// </summary>
+        [TypeConverter(typeof(FloatTypeConverter)), Step(1f, 10f), Localizable(true), ReadOnly(false), Validation(typeof(float), (float) 0f, (float) 2500f, "0", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSpSpeedName", ""), DefaultValue((float) 0f), Browsable(true)]
+        public float SpCSPrimeMoverCW
+        {
+            get
+            {
+                return this.spCSPrimeMoverCW;
+            }
+            set
+            {
+                this.spCSPrimeMoverCW = value;
+            }
+        }
+
+        /// <summary>
+        /// Four-quadrant speed covers both directions in one signed value, from -2500 to 2500. That
+        /// is the union of the CW and CCW ranges.
+        /// </summary>
+        [Localizable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Browsable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSpSpeedName", ""), Step(1f, 10f), Validation(typeof(float), (float) -2500f, (float) 2500f, "0", false), DefaultValue((float) 0f)]
+        public float SpSpeed4Quad
+        {
+            get
+            {
+                return this.spSpeed4Quad;
+            }
+            set
+            {
+                this.spSpeed4Quad = value;
+            }
+        }
+
+        /// <summary>
+        /// Finish speed may be lower than start speed or of opposite sign, since both allow -3000
+        /// to 3000. With the defaults, the sweep runs from 0 up to 1000.
+        /// </summary>
+        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSsFinishSpeedName", ""), Validation(typeof(float), (float) -3000f, (float) 3000f, "0", false), DefaultValue((float) 1000f), Localizable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Step(10f, 1f), Browsable(true)]
+        public float SsFinishSpeed
+        {
+            get
+            {
+                return this.ssFinishSpeed;
+            }
+            set
+            {
+                this.ssFinishSpeed = value;
+            }
+        }
+
+        [Step(10f, 1f), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSsStartSpeedName", ""), Localizable(true), Browsable(true), DefaultValue((float) 0f), Validation(typeof(float), (float) -3000f, (float) 3000f, "0", false)]
+        public float SsStartSpeed
+        {
+            get
+            {
+                return this.ssStartSpeed;
+            }
+            set
+            {
+                this.ssStartSpeed = value;
+            }
+        }
+
+        /// <summary>
+        /// The step count is a float, yet it is formatted with "0", so the editor shows it as a
+        /// whole number. The range includes 0 steps.
+        /// </summary>
+        [TypeConverter(typeof(FloatTypeConverter)), Step(10f, 1f), Validation(typeof(float), (float) 0f, (float) 50f, "0", false), ReadOnly(false), Localizable(true), DefaultValue((float) 25f), Browsable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSsStepNumberName", "")]
+        public float SsStepNumber
+        {
+            get
+            {
+                return this.ssStepNumber;
+            }
+            set
+            {
+                this.ssStepNumber = value;
+            }
+        }
+
+        /// <summary>
+        /// Step time is limited to 2 to 10 and defaults to 5. The torque sweep uses the same limits
+        /// in TsStepTime.
+        /// </summary>
+        [Step(1f, 1f), Browsable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Localizable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSsStepTimeName", ""), DefaultValue((float) 5f), Validation(typeof(float), (float) 2f, (float) 10f, "0", false)]
+        public float SsStepTime
+        {
+            get
+            {
+                return this.ssStepTime;
+            }
+            set
+            {
+                this.ssStepTime = value;
+            }
+        }
+
+        /// <summary>
+        /// Counter-clockwise torque is signed, from -3 to 0, matching the speed sign convention. It
+        /// shares the torque label with TqCTPrimeMoverCW.
+        /// </summary>
+        [DefaultValue((float) 0f), Validation(typeof(float), (float) -3f, (float) 0f, "0.00", false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Localizable(true), Step(1f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTqTorqueName", "")]
+        public float TqCTPrimeMoverCCW
+        {
+            get
+            {
+                return this.tqCTPrimeMoverCCW;
+            }
+            set
+            {
+                this.tqCTPrimeMoverCCW = value;
+            }
+        }
+
+        /// <summary>
+        /// This is the clockwise torque, from 0 to 3. It is the positive mirror of
+        /// TqCTPrimeMoverCCW.
+        /// </summary>
+        [ReadOnly(false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), Step(1f, 0.1f), Validation(typeof(float), (float) 0f, (float) 3f, "0.00", false), Localizable(true), DefaultValue((float) 0f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTqTorqueName", "")]
+        public float TqCTPrimeMoverCW
+        {
+            get
+            {
+                return this.tqCTPrimeMoverCW;
+            }
+            set
+            {
+                this.tqCTPrimeMoverCW = value;
+            }
+        }
+
+        /// <summary>
+        /// The torque sweep start may have either sign, from -3 to 3. With the defaults, the sweep
+        /// runs from 0 to 3.
+        /// </summary>
+        [DefaultValue((float) 0f), Validation(typeof(float), (float) -3f, (float) 3f, "0.00", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTsStartTorqueName", ""), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Localizable(true), Step(0.1f, 0.01f)]
+        public float TsStartTorque
+        {
+            get
+            {
+                return this.tsStartTorque;
+            }
+            set
+            {
+                this.tsStartTorque = value;
+            }
+        }
+
+        [ReadOnly(false), Localizable(true), TypeConverter(typeof(FloatTypeConverter)), Step(0.1f, 0.01f), Validation(typeof(float), (float) -3f, (float) 3f, "0.00", false), Browsable(true), DefaultValue((float) 3f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTsFinishTorqueName", "")]
+        public float TsFinishTorque
+        {
+            get
+            {
+                return this.tsFinishTorque;
+            }
+            set
+            {
+                this.tsFinishTorque = value;
+            }
+        }
+
+        /// <summary>
+        /// These are the same step-count bounds, default and whole-number format as the speed
+        /// sweep's SsStepNumber.
+        /// </summary>
+        [Step(10f, 1f), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 25f), Validation(typeof(float), (float) 0f, (float) 50f, "0", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTsStepNumberName", ""), Localizable(true), Browsable(true)]
+        public float TsStepNumber
+        {
+            get
+            {
+                return this.tsStepNumber;
+            }
+            set
+            {
+                this.tsStepNumber = value;
+            }
+        }
+
+        [Browsable(true), Localizable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Validation(typeof(float), (float) 2f, (float) 10f, "0", false), Step(1f, 1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTsStepTimeName", ""), DefaultValue((float) 5f)]
+        public float TsStepTime
+        {
+            get
+            {
+                return this.tsStepTime;
+            }
+            set
+            {
+                this.tsStepTime = value;
+            }
+        }
+
+        [DefaultValue((float) 12.5f), Localizable(true), Step(1f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingWtWindSpeedName", ""), Validation(typeof(float), (float) 3f, (float) 12f, "0.0", false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false)]
+        public float WtWindSpeed
+        {
+            get
+            {
+                return this.wtWindSpeed;
+            }
+            set
+            {
+                this.wtWindSpeed = value;
+            }
+        }
+
+        /// <summary>
+        /// Air density for the wind turbine is held between 1.1 and 1.5 and shown with three
+        /// decimals. The bicycle model keeps a separate density with a narrower range in
+        /// BiAirDensity.
+        /// </summary>
+        [Localizable(true), Browsable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Step(0.1f, 0.01f), Validation(typeof(float), (float) 1.1f, (float) 1.5f, "0.000", false), DefaultValue((float) 1.225f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingWtAirDensityName", "")]
+        public float WtAirDensity
+        {
+            get
+            {
+                return this.wtAirDensity;
+            }
+            set
+            {
+                this.wtAirDensity = value;
+            }
+        }
+
+        [Localizable(true), Browsable(true), ReadOnly(false), TypeConverter(typeof(EnumerationConverter)), DefaultValue(default(WindTurbineType)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingWtTypeName", "")]
+        public WindTurbineType WtType
+        {
+            get
+            {
+                return this.wtType;
+            }
+            set
+            {
+                this.wtType = value;
+            }
+        }
+
+        /// <summary>
+        /// The default, 0.02831, has more decimals than the "0.000" display format, so the editor
+        /// shows it rounded to 0.028.
+        /// </summary>
+        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingWtInertiaName", ""), Localizable(true), Step(0.01f, 0.001f), ReadOnly(false), Browsable(true), DefaultValue((float) 0.02831f), Validation(typeof(float), (float) 0.02f, (float) 0.4f, "0.000", false), TypeConverter(typeof(FloatTypeConverter))]
+        public float WtInertia
+        {
+            get
+            {
+                return this.wtInertia;
+            }
+            set
+            {
+                this.wtInertia = value;
+            }
+        }
+
+        /// <summary>
+        /// The wind turbine gear ratio is bounded from 0.5 to 2 and defaults to 1.
+        /// </summary>
+        [DefaultValue((float) 1f), Validation(typeof(float), (float) 0.5f, (float) 2f, "0.0", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingWtGearRatioName", ""), ReadOnly(false), Step(0.1f, 0.01f), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), Localizable(true)]
+        public float WtGearRatio
+        {
+            get
+            {
+                return this.wtGearRatio;
+            }
+            set
+            {
+                this.wtGearRatio = value;
+            }
+        }
+
+        /// <summary>
+        /// The enum default is the zero member of SliderControl.
+        /// </summary>
+        [ReadOnly(false), DefaultValue(default(SliderControl)), Browsable(true), Localizable(true), TypeConverter(typeof(EnumerationConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingHtVaneControlName", "")]
+        public SliderControl VaneCtrl
+        {
+            get
+            {
+                return this.vaneCtrl;
+            }
+            set
+            {
+                this.vaneCtrl = value;
+            }
+        }
+
+        [Localizable(true), TypeConverter(typeof(EnumerationConverter)), ReadOnly(false), Browsable(true), DefaultValue(default(HydraulicTurbineType)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingHtTurbineTypeName", "")]
+        public HydraulicTurbineType HtType
+        {
+            get
+            {
+                return this.htType;
+            }
+            set
+            {
+                this.htType = value;
+            }
+        }
+
+        /// <summary>
+        /// The upper vane speed is limited to 0 to 100 and defaults to 10.
+        /// </summary>
+        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingHtVaneSpeedMaxName", ""), DefaultValue((float) 10f), Validation(typeof(float), (float) 0f, (float) 100f, "0.0", false), Browsable(true), ReadOnly(false), Localizable(true), TypeConverter(typeof(FloatTypeConverter)), Step(1f, 0.1f)]
+        public float HtVaneSpeedMax
+        {
+            get
+            {
+                return this.htVaneSpeedMax;
+            }
+            set
+            {
+                this.htVaneSpeedMax = value;
+            }
+        }
+
+        /// <summary>
+        /// Hydraulic turbine inertia uses the same 0.005 to 1 bounds as MlInertia, but its default
+        /// is 0.3 rather than 0.01.
+        /// </summary>
+        [Browsable(true), Step(0.005f, 0.01f), Localizable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingHtInertiaName", ""), Validation(typeof(float), (float) 0.005f, (float) 1f, "0.000", false), TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 0.3f)]
+        public float HtInertia
+        {
+            get
+            {
+                return this.htInertia;
+            }
+            set
+            {
+                this.htInertia = value;
+            }
+        }
+
+        [ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiMassName", ""), Browsable(true), Step(1f, 5f), Localizable(true), Validation(typeof(float), (float) 20f, (float) 150f, "0", false), DefaultValue((float) 90f)]
+        public float BiMass
+        {
+            get
+            {
+                return this.biMass;
+            }
+            set
+            {
+                this.biMass = value;
+            }
+        }
+
+        /// <summary>
+        /// Wheel diameter is held between 100 and 1000 and defaults to 700.
+        /// </summary>
+        [DefaultValue((float) 700f), Step(1f, 10f), Validation(typeof(float), (float) 100f, (float) 1000f, "0", false), TypeConverter(typeof(FloatTypeConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiWheelDiamName", ""), Localizable(true), ReadOnly(false), Browsable(true)]
+        public float BiWheelDiam
+        {
+            get
+            {
+                return this.biWheelDiam;
+            }
+            set
+            {
+                this.biWheelDiam = value;
+            }
+        }
+
+        /// <summary>
+        /// The rolling coefficient is shown with three decimals, so the smallest allowed value,
+        /// 0.001, still displays as a non-zero number.
+        /// </summary>
+        [Localizable(true), Browsable(true), Step(0.001f, 0.002f), Validation(typeof(float), (float) 0.001f, (float) 0.05f, "0.000", false), DefaultValue((float) 0.01f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiCoeffRollName", ""), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter))]
+        public float BiCoeffRoll
+        {
+            get
+            {
+                return this.biCoeffRoll;
+            }
+            set
+            {
+                this.biCoeffRoll = value;
+            }
+        }
+
+        [Browsable(true), Localizable(true), Step(1f, 5f), ReadOnly(false), DefaultValue((float) 18f), Validation(typeof(float), (float) 1f, (float) 100f, "0", false), TypeConverter(typeof(FloatTypeConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiGearRatioName", "")]
+        public float BiGearRatio
+        {
+            get
+            {
+                return this.biGearRatio;
+            }
+            set
+            {
+                this.biGearRatio = value;
+            }
+        }
+
+        [ReadOnly(false), Localizable(true), Browsable(true), Step(0.01f, 0.1f), DefaultValue((float) 0.5f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiAreaName", ""), TypeConverter(typeof(FloatTypeConverter)), Validation(typeof(float), (float) 0.1f, (float) 2f, "0.00", false)]
+        public float BiArea
+        {
+            get
+            {
+                return this.biArea;
+            }
+            set
+            {
+                this.biArea = value;
+            }
+        }
+
+        [Localizable(true), Browsable(true), ReadOnly(false), Step(0.01f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiDragName", ""), TypeConverter(typeof(FloatTypeConverter)), Validation(typeof(float), (float) 0.1f, (float) 2f, "0.00", false), DefaultValue((float) 0.88f)]
+        public float BiDrag
+        {
+            get
+            {
+                return this.biDrag;
+            }
+            set
+            {
+                this.biDrag = value;
+            }
+        }
+
+        /// <summary>
+        /// The bicycle air density is narrower than the wind turbine's, at 1.12 to 1.44. Both
+        /// default to 1.225.
+        /// </summary>
+        [Localizable(true), Browsable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiAirDensityName", ""), TypeConverter(typeof(FloatTypeConverter)), Step(0.001f, 0.01f), Validation(typeof(float), (float) 1.12f, (float) 1.44f, "0.000", false), DefaultValue((float) 1.225f)]
+        public float BiAirDensity
+        {
+            get
+            {
+                return this.biAirDensity;
+            }
+            set
+            {
+                this.biAirDensity = value;
+            }
+        }
+
+        /// <summary>
+        /// Wind speed for the bicycle is signed and symmetric, from -30 to 30, so either sign may
+        /// be entered.
+        /// </summary>
+        [Step(0.1f, 0.1f), DefaultValue((float) 0f), Localizable(true), Browsable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiWindSpeedName", ""), Validation(typeof(float), (float) -30f, (float) 30f, "0.0", false), TypeConverter(typeof(FloatTypeConverter))]
+        public float BiWindSpeed
+        {
+            get
+            {
+                return this.biWindSpeed;
+            }
+            set
+            {
+                this.biWindSpeed = value;
+            }
+        }
+
+        /// <summary>
+        /// Road grade is signed, from -30 to 30, and shown as a whole number, so fractional grades
+        /// are displayed rounded.
+        /// </summary>
+        [Browsable(true), Localizable(true), Step(1f, 5f), DefaultValue((float) 0f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiRoadGradeName", ""), Validation(typeof(float), (float) -30f, (float) 30f, "0", false), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter))]
+        public float BiRoadGrade
+        {
+            get
+            {
+                return this.biRoadGrade;
+            }
+            set
+            {
+                this.biRoadGrade = value;
+            }
+        }
+
+        /// <summary>
+        /// Rider power may be 0, the lower bound, and defaults to 150.
+        /// </summary>
+        [TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 150f), Browsable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingBiPowerRiderName", ""), Localizable(true), Validation(typeof(float), (float) 0f, (float) 1000f, "0", false), Step(1f, 10f)]
+        public float BiPowerRider
+        {
+            get
+            {
+                return this.biPowerRider;
+            }
+            set
+            {
+                this.biPowerRider = value;
+            }
+        }
+
+        /// <summary>
+        /// Recording uses the shared YesNo enum from RaltaLia.Settings, and its default is the
+        /// member with value zero.
+        /// </summary>
+        [Browsable(true), TypeConverter(typeof(EnumerationConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingRecordDataName", ""), ReadOnly(false), Localizable(true), DefaultValue(default(RaltaLia.Settings.YesNo))]
+        public RaltaLia.Settings.YesNo RecordData
+        {
+            get
+            {
+                return this.recordData;
+            }
+            set
+            {
+                this.recordData = value;
+            }
+        }
+
+        /// <summary>
+        /// This is the only property marked Localizable(false). Its default is the enum member with
+        /// numeric value 1, not the zero member used by the other enum settings.
+        /// </summary>
+        [ReadOnly(false), DefaultValue((PulleyRatio) 1), Localizable(false), TypeConverter(typeof(EnumerationConverter)), Browsable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingPulleyRatioName", "")]
+        public PulleyRatio PRatio
+        {
+            get
+            {
+                return this.pRatio;
+            }
+            set
+            {
+                this.pRatio = value;
+            }
+        }
+    }
+}

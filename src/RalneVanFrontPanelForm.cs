@@ -3,8 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using RaltaLia.LVDacEms.LVEmsCommon;
-using RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
-using RaltaLia.LVDacEms.LVEmsCommon.Resources.Translation;
+using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
 
 using RaltaLia.Windows.Forms;
 using RaltaLia.Settings;

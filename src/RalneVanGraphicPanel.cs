@@ -385,9 +385,8 @@ namespace RaltaLia.Instruments.RalneVan
       return (trackBar.Maximum - trackBar.Minimum);
     }
 
-    public override void OnTranslate(object paramSender, EventArgs paramEvent)
+    public void OnTranslate(object paramSender, EventArgs paramEvent)
     {
-      base.OnTranslate(paramSender, paramEvent);
       UpdateText();
     }
     #endregion
@@ -2735,7 +2734,7 @@ namespace RaltaLia.Instruments.RalneVan
       this.graphicTN.Name = "graphicTN";
       this.graphicTN.NorthPanelcolor = System.Drawing.SystemColors.Control;
       this.graphicTN.NorthPanelWidth = 5;
-      this.graphicTN.ScalePanel = 1;
+      this.graphicTN.ScalePanel = (RaltaLia.Windows.Forms.GraphicPanel.ScalePanelEnum)1;
       this.graphicTN.ScrollablePanel = false;
       this.graphicTN.SelectableCurve = false;
       this.graphicTN.Size = new System.Drawing.Size(165, 153);
@@ -2838,7 +2837,6 @@ namespace RaltaLia.Instruments.RalneVan
       this.MaximizeBox = false;
       this.MinimizeBox = false;
       this.Name = "RalneVanGraphicPanel";
-      this.mHelpProvider.SetShowHelp(this, true);
       this.ShowIcon = false;
       this.ShowInTaskbar = false;
       this.Load += new System.EventHandler(this.OnLoad);

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 using RaltaLia;
-using RaltaLia.Windows.Docking;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Windows.GuiComponents;
 using RaltaLia.Settings;
@@ -19,7 +18,7 @@ using RaltaLia.Instruments;
 using RaltaLia.Instruments.RalneVan;
 using RaltaLia.Instruments.RalneVan.Resources.Translation;
 using RaltaLia.LVDacEms.LVEmsCommon;
-using RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
+using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
 using RaltaLia.Localization;
 using System.Timers;
 
@@ -1563,8 +1562,6 @@ namespace RaltaLia.Instruments.RalneVan
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.dockPanel.DockBackColor = System.Drawing.SystemColors.Control;
 			this.dockPanel.DockRightPortion = 0.4;
-			this.dockPanel.DockTabStatusDocument = false;
-			this.dockPanel.DockTabStatusToolWindow = false;
 			this.dockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingSdi;
 			this.dockPanel.Location = new System.Drawing.Point(0, 3);
 			this.dockPanel.Name = "dockPanel";
@@ -1612,15 +1609,13 @@ namespace RaltaLia.Instruments.RalneVan
 			dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
 			dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
 			dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-			this.dockPanel.Skin = dockPanelSkin1;
+			RalneVanDockTheme.Apply(this.dockPanel);
 			this.dockPanel.TabIndex = 0;
 			// dockPanelMeters
 			this.dockPanelMeters.ActiveAutoHideContent = null;
 			this.dockPanelMeters.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.dockPanelMeters.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.dockPanelMeters.DockBackColor = System.Drawing.SystemColors.Control;
-			this.dockPanelMeters.DockTabStatusDocument = false;
-			this.dockPanelMeters.DockTabStatusToolWindow = false;
 			this.dockPanelMeters.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingSdi;
 			this.dockPanelMeters.Location = new System.Drawing.Point(0, 337);
 			this.dockPanelMeters.Name = "dockPanelMeters";
@@ -1668,7 +1663,7 @@ namespace RaltaLia.Instruments.RalneVan
 			dockPaneStripToolWindowGradient2.InactiveTabGradient = tabGradient14;
 			dockPaneStripSkin2.ToolWindowGradient = dockPaneStripToolWindowGradient2;
 			dockPanelSkin2.DockPaneStripSkin = dockPaneStripSkin2;
-			this.dockPanelMeters.Skin = dockPanelSkin2;
+			RalneVanDockTheme.Apply(this.dockPanelMeters);
 			this.dockPanelMeters.TabIndex = 8;
 			// statusStrip
 			this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {

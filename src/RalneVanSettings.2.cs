@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
-using RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
+using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
 using RaltaLia.Settings;
 
 namespace RaltaLia.Instruments.RalneVan

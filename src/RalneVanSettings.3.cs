@@ -1,6 +1,6 @@
 namespace RaltaLia.Instruments.RalneVan
 {
-    using RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
+    using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
     using RaltaLia.Settings;
     using System.ComponentModel;
 

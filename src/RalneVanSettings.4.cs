@@ -10,112 +10,14 @@ using RaltaLia.Settings;
 using RaltaLia.AcqInterfaces;
 using RaltaLia.Acq;
 using RaltaLia.LVDacEms.LVEmsCommon;
-using RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
+using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
 
 namespace RaltaLia.Instruments.RalneVan {
     /// <summary>
     /// Settings for the 8960 control instrument. Each setting is pushed to the controller through
     /// Write(string), and the power-supply and load choices are limited by the active packages.
     /// </summary>
-    public class RalneVanSettings : Setting {
-        private StartStopStatus opStatus;
-        private int units;
-        private bool manualOnly;
-        private float htVaneSpeed;
-        private System.Timers.Timer timerIrradiance;
-        private ThermistorType thermistorType;
-        private Module8960Packages packages;
-        private bool loadSwitch;
-        private float htVaneSpeedMax;
-        private int tempIrradiance;
-        private int lastIrradiance;
-        public PowerSupplyType PSType { get; set; }
-        public LoadType LdType { get; set; }
-        public KnobControl VoltageCtrl { get; set; }
-        public KnobControl CurrentCtrl { get; set; }
-        public SliderControl SolarIrradianceCtrl { get; set; }
-        public float Voltage { get; set; }
-        public float VoltagePlus { get; set; }
-        public float VoltageNeg { get; set; }
-        public float Current { get; set; }
-        public float CurrentPlus { get; set; }
-        public float CurrentNeg { get; set; }
-        public float ACSourceVoltage { get; set; }
-        public int ACSourceOffset { get; set; }
-        public int ACSourceFrequency { get; set; }
-        public float ACSource50HzVoltage { get; set; }
-        public float ACSource60HzVoltage { get; set; }
-        public float FloFloatVoltage { get; set; }
-        public float FlaMaxCurrent { get; set; }
-        public float FlaGassingVoltage { get; set; }
-        public float FlaCCurrent { get; set; }
-        public float FlaFloatVoltage { get; set; }
-        public float CvCurrent { get; set; }
-        public float CvCutOffVoltage { get; set; }
-        public float CvTco { get; set; }
-        public float TcCurrent { get; set; }
-        public float TcTimeLimit { get; set; }
-        public float TcTco { get; set; }
-        public float DVCurrent { get; set; }
-        public float DVDV { get; set; }
-        public float DVTco { get; set; }
-        public float DTCurrent { get; set; }
-        public float DTdTdt { get; set; }
-        public float DTTco { get; set; }
-        public float TscTco { get; set; }
-        public float TscStep1Current { get; set; }
-        public float TscStep1dTdt { get; set; }
-        public float TscStep2Current { get; set; }
-        public float TscStep2Duration { get; set; }
-        public float TscStep3Current { get; set; }
-        public float DisCurrent { get; set; }
-        public float DisDuration { get; set; }
-        public float DisCutOffVoltage { get; set; }
-        public int SpeIrradiance { get; set; }
-        public int SpeNbrInSeries { get; set; }
-        public int SpeNbrInParallel { get; set; }
-        public KnobControl TorqueCtrl { get; set; }
-        public KnobControl SpeedCtrl { get; set; }
-        public SliderControl WindCtrl { get; set; }
-        public float TqTorque2Quad { get; set; }
-        public float SpPrimeMoverCW { get; set; }
-        public float SpPrimeMoverCCW { get; set; }
-        public float SpCSPrimeMoverCW { get; set; }
-        public float SpCSPrimeMoverCCW { get; set; }
-        public float SpSpeed4Quad { get; set; }
-        public float TqCTPrimeMoverCW { get; set; }
-        public float TqCTPrimeMoverCCW { get; set; }
-        public MechanicalLoadType MlType { get; set; }
-        public float MlInertia { get; set; }
-        public float MlFrictionTorque { get; set; }
-        public float SsStartSpeed { get; set; }
-        public float SsFinishSpeed { get; set; }
-        public float SsStepNumber { get; set; }
-        public float SsStepTime { get; set; }
-        public float TsStartTorque { get; set; }
-        public float TsFinishTorque { get; set; }
-        public float TsStepNumber { get; set; }
-        public float TsStepTime { get; set; }
-        public float WtWindSpeed { get; set; }
-        public float WtAirDensity { get; set; }
-        public WindTurbineType WtType { get; set; }
-        public float WtInertia { get; set; }
-        public float WtGearRatio { get; set; }
-        public SliderControl VaneCtrl { get; set; }
-        public HydraulicTurbineType HtType { get; set; }
-        public float HtVaneSpeedMax { get; set; }
-        public float HtInertia { get; set; }
-        public float BiMass { get; set; }
-        public float BiWheelDiam { get; set; }
-        public float BiCoeffRoll { get; set; }
-        public float BiGearRatio { get; set; }
-        public float BiArea { get; set; }
-        public float BiDrag { get; set; }
-        public float BiAirDensity { get; set; }
-        public float BiWindSpeed { get; set; }
-        public float BiRoadGrade { get; set; }
-        public float BiPowerRider { get; set; }
-        public Boolean LoadSwitch { get { return loadSwitch; } }
+    public partial class RalneVanSettings : Setting {
 
         [DefaultValue(ThermistorType.EIA_RS_511)]
         [Browsable(true)]
@@ -139,8 +41,6 @@ namespace RaltaLia.Instruments.RalneVan {
             set { this.opStatus = value; }
         }
 
-        public YesNo RecordData { get; set; }
-        public PulleyRatio PRatio { get; set; }
 
         /// <summary>
         /// Builds the allowed power-supply types from the active packages, in the order base, fast

@@ -1,5 +1,5 @@
 using RaltaLia.Settings;
-using RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
+using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
 using RaltaLia.LVDacEms.LVEmsCommon;
 
 namespace RaltaLia.Instruments.RalneVan

@@ -1,15 +1,11 @@
 using System;
 using RaltaLia.Settings;
-using RaltaLia.InitializationData;
 using RaltaLia.Localization;
 using RaltaLia.LVDacEms.LVEmsCommon;
-using RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
+using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
 using RaltaLia.AcqInterfaces;
 using RaltaLia.Internationalization.MeasureUnits;
 using System.Windows.Forms;
-using RaltaLia.LVDacEms.LVDac;
-using RaltaLia.LVDacEms.TrainConnect;
-using RaltaLia.LVDacEms.LVEms;
 
 namespace RaltaLia.Instruments.RalneVan
 {

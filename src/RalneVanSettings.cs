@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Timers;
 using RaltaLia.Settings;
-using RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
+using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
 using RaltaLia.LVDacEms.LVEmsCommon;
 
 namespace RaltaLia.Instruments.RalneVan

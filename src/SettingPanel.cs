@@ -66,9 +66,8 @@ namespace RaltaLia.Instruments.RalneVan
       RefreshGrid();
     }
 
-    public override void OnTranslate(object paramSender, EventArgs paramEvent)
+    public void OnTranslate(object paramSender, EventArgs paramEvent)
     {
-      base.OnTranslate (paramSender, paramEvent);
       this.Translate();
     }
     public int Units { get { return units; } }
@@ -534,7 +533,6 @@ namespace RaltaLia.Instruments.RalneVan
       this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, 
         System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.Name = "SettingPanel";
-      this.mHelpProvider.SetShowHelp(this, true);
       this.Closing += new System.ComponentModel.CancelEventHandler(this.OnClosing);
       this.Shown += new EventHandler(this.OnShown);
       this.ResumeLayout(false);

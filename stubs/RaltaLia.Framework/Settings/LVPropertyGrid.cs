@@ -1,6 +1,6 @@
 // Stand-in for the maker's framework (RaltaLia.Windows.Forms): LVPropertyGrid, the PropertyGrid of the
-// settings panel: movable splitter, selection kept across Refresh, mouse wheel of its inner controls
-// reported as its own.
+// settings panel: movable splitter, selection kept across Refresh, one MouseWheel per wheel notch.
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -10,11 +10,19 @@ namespace RaltaLia.Windows.Forms
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        public LVPropertyGrid()
+        /// <summary>A wheel notch over the inner view or value editor comes up here (the runtime passes
+        /// it to the parents): it is raised once as this grid's MouseWheel and goes no further up.</summary>
+        protected override void WndProc(ref Message m)
         {
-            // The wheel goes to the inner view or the value editor that has the focus, not to the grid.
-            foreach (Control child in Controls)
-                ForwardWheel(child);
+            const int WM_MOUSEWHEEL = 0x020A;
+            if (m.Msg != WM_MOUSEWHEEL)
+            {
+                base.WndProc(ref m);
+                return;
+            }
+            long l = m.LParam.ToInt64();
+            Point p = PointToClient(new Point((short)l, (short)(l >> 16)));
+            OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, (short)(m.WParam.ToInt64() >> 16)));
         }
 
         /// <summary>Puts the splitter between names and values x pixels from the left.</summary>
@@ -73,14 +81,6 @@ namespace RaltaLia.Windows.Forms
                     return found;
             }
             return null;
-        }
-
-        void ForwardWheel(Control control)
-        {
-            control.MouseWheel += (sender, e) => OnMouseWheel(e);
-            control.ControlAdded += (sender, e) => ForwardWheel(e.Control);
-            foreach (Control child in control.Controls)
-                ForwardWheel(child);
         }
     }
 }

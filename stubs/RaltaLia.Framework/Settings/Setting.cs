@@ -23,14 +23,17 @@ namespace RaltaLia.Settings
         {
             get
             {
-                if (!modifiers.TryGetValue(propertyName, out SettingModifier modifier))
+                lock (modifiers)    // the device and timer threads use settings too
                 {
-                    PropertyInfo property = GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
-                    if (property == null || property.GetIndexParameters().Length > 0)
-                        throw new ArgumentException("No setting named " + propertyName, nameof(propertyName));
-                    modifiers[propertyName] = modifier = new SettingModifier(this, property);
+                    if (!modifiers.TryGetValue(propertyName, out SettingModifier modifier))
+                    {
+                        PropertyInfo property = GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
+                        if (property == null || property.GetIndexParameters().Length > 0)
+                            throw new ArgumentException("No setting named " + propertyName, nameof(propertyName));
+                        modifiers[propertyName] = modifier = new SettingModifier(this, property);
+                    }
+                    return modifier;
                 }
-                return modifier;
             }
         }
 

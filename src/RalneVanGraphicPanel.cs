@@ -436,6 +436,11 @@ namespace RaltaLia.Instruments.RalneVan
     {
       int knobsX = 12;
 
+      // Mono does not move a hidden anchored group when the panel is resized, so each group is put
+      // back on the bottom margin the designer gave it (189 - 1 - 173 = 15).
+      foreach (Control group in new Control[] { knobGroupBox, slideGroupBox, metersGroupBox, graphGroupBox })
+        group.Top = ClientSize.Height - group.Height - 15;
+
       if (knobGroupBox.Visible == true)
       {
         knobsX += 126;
@@ -1064,7 +1069,7 @@ namespace RaltaLia.Instruments.RalneVan
           break;
 
         case "PRatio":
-          UpdateKnobValue(settings.PSType);
+          UpdateKnobValue(settings.LdType);
           UpdateMlGraph();
           break;
 

@@ -275,6 +275,15 @@ namespace RaltaLia.Instruments.RalneVan
         public void AvailablePackages(Int32[] packages9063, Int32 packages8960)
         {
             Settings8960.SetPackages(packages8960);
+            // The meters, knob and graph follow the functions now offered, as on a mode change.
+            if (Settings8960.LoadSwitch)
+            {
+                meterPanel.SelectLoad();
+            }
+            else
+            {
+                meterPanel.SelectPowerSupply();
+            }
             diagramPanel.UpdateDiagram();
         }
 

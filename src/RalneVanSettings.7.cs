@@ -19,10 +19,10 @@ namespace RaltaLia.Instruments.RalneVan
         {
             // Updates maximum and minimum mechanical values according to current type of pulley ratio.
             float speedCoef = 1;
-            // Torque limits in British or SI units are scaled by this factor; speed limits are
-            // never scaled. With PR_24_24 in British or SI units, the torque ceiling becomes 3.0 *
-            // 8.850744 = 26.552232.
-            if (this.units == (int)Units.British || this.units == (int)Units.SI)
+            // Torque limits in imperial units (codes other than 0 and 1, as in Write) are scaled by
+            // this factor; speed limits are never scaled. With PR_24_24 in imperial units, the
+            // torque ceiling becomes 3.0 * 8.850744 = 26.552232 lbf·in.
+            if (this.units != 0 && this.units != 1)
             {
                 speedCoef = 8.850744F;
             }

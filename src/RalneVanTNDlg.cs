@@ -55,9 +55,9 @@ namespace RaltaLia.Instruments.RalneVan
             LVThreadSafe.SetText(btnSave, Resources.Translation.Strings.TorqueSpeedDlgBtnSave);
             LVThreadSafe.SetText(btnCancel, Resources.Translation.Strings.TorqueSpeedDlgBtnCancel);
 
-            // English and Metric share one torque description. Every other unit setting uses
+            // Metric and SI show torque in N·m. Every other unit setting uses
             // TorqueSpeedDlgTorqueImpDesc.
-            if(units == LVEmsGlobal.UnitsEnum.English || units == LVEmsGlobal.UnitsEnum.Metric)
+            if(units == LVEmsGlobal.UnitsEnum.SI || units == LVEmsGlobal.UnitsEnum.Metric)
                 LVThreadSafe.SetText(labelTDesc, Resources.Translation.Strings.TorqueSpeedDlgTorqueDesc);
             else
                 LVThreadSafe.SetText(labelTDesc, Resources.Translation.Strings.TorqueSpeedDlgTorqueImpDesc);
@@ -191,7 +191,7 @@ namespace RaltaLia.Instruments.RalneVan
         }
 
         /// <summary>
-        /// Triggered when cell value is valid.
+        /// Triggered when the edit of a cell ends, its value committed.
         /// </summary>
         private void OnCellValidated(object sender, DataGridViewCellEventArgs e)
         {
@@ -417,7 +417,9 @@ namespace RaltaLia.Instruments.RalneVan
             this.dataGridView.RowHeadersVisible = false;
             this.dataGridView.Size = new System.Drawing.Size(163, 524);
             this.dataGridView.TabIndex = 3;
-            this.dataGridView.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellValidated);
+            // CellEndEdit, not CellValidated: Mono raises CellValidated before the typed value is
+            // committed, so the curve would be rebuilt from the old value.
+            this.dataGridView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellValidated);
             this.dataGridView.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.OnCellValidating);
             // 
             // Column1

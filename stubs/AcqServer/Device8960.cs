@@ -122,7 +122,8 @@ namespace RaltaLia.AcqServer {
         public void Set8960WtType(WindTurbineType type) { windTurbineType = type; Log("Set8960WtType", type); }
         public void Set8960HtType(HydraulicTurbineType type) { hydraulicTurbineType = type; Log("Set8960HtType", type); }
         public void Set8960MlTNCurve(float[,] curve) { lock (this) tnCurve = curve; Log("Set8960MlTNCurve", curve.GetLength(0) + " points"); }
-        public void Set8960FrictionLookup(int[] table) { lock (this) frictionTable = table; Log("Set8960FrictionLookup", table.Length + " entries"); }
+        // The table the program sends at the end of a calibration also ends the calibration mode.
+        public void Set8960FrictionLookup(int[] table) { lock (this) { frictionTable = table; calibrating = false; } Log("Set8960FrictionLookup", table.Length + " entries"); }
         public void Set8960FrictionCalibrationMode() { calibrating = true; Log("Set8960FrictionCalibrationMode"); }
         public void Set8960CancelFrictionCalibrationMode() { calibrating = false; Log("Set8960CancelFrictionCalibrationMode"); }
         public void Set8960CopyDefaultFriction() { lock (this) frictionTable = defaultFrictionTable; Log("Set8960CopyDefaultFriction", defaultFrictionTable == null ? "(no default table)" : null); }

@@ -58,7 +58,7 @@ namespace RaltaLia.AcqServer {
             switch (w[0]) {
                 case "lang": proxy.SetLanguage(w[1]); break;
                 case "units": proxy.UnitsChanged(int.Parse(w[1])); break;
-                case "acnet": proxy.SetACNetwork(w[1] == "1" ? LVEmsGlobal.ACNetwork.AC220v60hz : LVEmsGlobal.ACNetwork.AC120v60hz); break;
+                case "acnet": proxy.SetACNetwork((LVEmsGlobal.ACNetwork)int.Parse(w[1])); break;
                 case "packages": proxy.AvailablePackages(w.Skip(2).Select(int.Parse).ToArray(), int.Parse(w[1])); break;
                 case "stop": proxy.Stop8960(); break;
                 case "reconnect": proxy.Reconnect8960(); break;

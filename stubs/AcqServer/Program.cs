@@ -17,7 +17,7 @@ using System.Threading;
 namespace RaltaLia.AcqServer {
     static class Program {
         const string Help = "device: mode ps|dyn, fault <code> (0 clears), therm <raw> (-1: computed)\n"
-            + "host:   lang <xx>, units <0-3>, acnet <0|1>, packages <8960 bits> [9063 ints...], connstate set <sn> <0|1> | get,\n"
+            + "host:   lang <xx>, units <0-3>, acnet <0-2>, packages <8960 bits> [9063 ints...], connstate set <sn> <0|1> | get,\n"
             + "        stop, reconnect, table, save <file>, restore <file>, close";
 
         static void Main(string[] args) {

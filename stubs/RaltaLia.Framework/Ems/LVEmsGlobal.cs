@@ -15,7 +15,8 @@ namespace RaltaLia.LVDacEms.LVEmsCommon
 
         public enum ConnectionState { CONNECTED, DISCONNECTED }
 
-        public enum ACNetwork { AC120v60hz, AC220v60hz }
+        // The program picks the 60 Hz grinder curve for the two 60 Hz networks and the 50 Hz one otherwise.
+        public enum ACNetwork { AC120v60hz, AC220v60hz, AC220v50hz }
 
         public enum ErrorType { None, Thermistor }
     }

@@ -37,7 +37,8 @@ namespace RaltaLia.Windows.Forms
     {
         internal static Form Popup;
 
-        /// <summary>Closes the popup, from any thread.</summary>
+        /// <summary>Closes the popup, from any thread. It is disposed: Mono's Close leaves a window open
+        /// while a modal box on another thread (a fault message) keeps it disabled.</summary>
         public static void Close()
         {
             Form popup = Popup;
@@ -45,9 +46,9 @@ namespace RaltaLia.Windows.Forms
             if (popup != null && !popup.IsDisposed)
             {
                 if (popup.InvokeRequired)
-                    popup.Invoke((MethodInvoker)popup.Close);
+                    popup.Invoke((MethodInvoker)popup.Dispose);
                 else
-                    popup.Close();
+                    popup.Dispose();
             }
         }
     }

@@ -85,11 +85,16 @@ namespace RaltaLia.Localization
                 form.OnTranslate(container, EventArgs.Empty);
             else if (container is LVModuleForm moduleForm)
                 moduleForm.OnTranslate(container, EventArgs.Empty);
+            else
+                OnTranslateOf(container)?.Invoke(container, new object[] { container, EventArgs.Empty });
         }
+
+        // A docked panel's own OnTranslate: the maker's DockContent declared one, DockPanelSuite's has none.
+        static MethodInfo OnTranslateOf(object container) => container.GetType().GetMethod("OnTranslate", new[] { typeof(object), typeof(EventArgs) });
 
         static void Collect(Control control, List<object> containers)
         {
-            if ((control is ITranslatableContainer || control is LVForm || control is LVModuleForm) && !containers.Contains(control))
+            if ((control is ITranslatableContainer || control is LVForm || control is LVModuleForm || OnTranslateOf(control) != null) && !containers.Contains(control))
                 containers.Add(control);
             foreach (Control child in control.Controls)
                 Collect(child, containers);

@@ -140,7 +140,7 @@ namespace RaltaLia.Settings
         public string Name => property.Name;
         public string PropertyName => property.Name;
 
-        /// <summary>The property's value; setting it raises SettingsChanged when the value changed.</summary>
+        /// <summary>The property's value; setting it raises SettingsChanged and refreshes the grid when the value changed.</summary>
         public object Value
         {
             get => property.GetValue(owner, null);
@@ -149,7 +149,10 @@ namespace RaltaLia.Settings
                 object old = Value;
                 property.SetValue(owner, ToPropertyType(value), null);
                 if (!Equals(old, Value))
+                {
                     SettingsChanged?.Invoke(owner, new SettingEventArgs(this));
+                    Changed();
+                }
             }
         }
 

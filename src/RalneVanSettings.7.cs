@@ -4,7 +4,6 @@ using RaltaLia.Localization;
 using RaltaLia.LVDacEms.LVEmsCommon;
 using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
 using RaltaLia.AcqInterfaces;
-using RaltaLia.Internationalization.MeasureUnits;
 using System.Windows.Forms;
 
 namespace RaltaLia.Instruments.RalneVan

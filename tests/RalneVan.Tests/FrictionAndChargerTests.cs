@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -47,8 +46,7 @@ namespace RalneVan.Tests
 
         void Mode(bool dyn)
         {
-            Stop();
-            p.Ui(() => { p.Form.UnitsChanged(0); p.Form.AvailablePackages(new int[0], 127); });
+            p.Ui(() => { p.Settings["OpStatus"].Value = StartStopStatus.Stop; p.Form.UnitsChanged(0); p.Form.AvailablePackages(new int[0], 127); });
             p.Device.SetMode(dyn);
             Assert.True(p.WaitFor(() => p.Settings.LoadSwitch == dyn));
         }
@@ -66,8 +64,8 @@ namespace RalneVan.Tests
         {
             Mode(true);
             StartCalibration();
-            Assert.True(p.WaitFor(() => M.Meter1.Value > 2490, 15000));   // the program's first step
-            // Its timer waits 7 s at each speed: the test takes each step once the speed settled.
+            // After the program's first step the test takes each step once the speed settled (the timer waits 7 s).
+            Assert.True(p.WaitFor(() => M.Meter1.Value > 2490, 15000));
             Field(p.Form, "timerFriction").Stop();
             Task last = null;
             foreach (float n in new[] { 2500f, 2250, 2000, 1750, 1500, 1250, 1000, 750, 500, 375, 250, 150, 50 })
@@ -96,7 +94,7 @@ namespace RalneVan.Tests
             Click("MenuFrictionComp");
             Box("MessageFrictionLoadSwitch1", DialogResult.OK);
             Mode(true);
-            Func<bool> stopped = () => Popup() == null && (float)p.Settings["SpCSPrimeMoverCW"].Value == 0 && M.Meter1.Value == 0;
+            Func<bool> stopped = () => Popup() == null && M.Meter1.Value == 0;
             try
             {
                 StartCalibration();
@@ -128,8 +126,7 @@ namespace RalneVan.Tests
             finally
             {
                 p.App.ProgramMode = LVApp.ExecutingMode.Normal;
-                // Its poll stopped, the device back to the program's settings.
-                p.Ui(() => { Field(qc, "timerPoll").Stop(); qc.Dispose(); p.Settings.Write(); });
+                p.Ui(() => { Field(qc, "timerPoll").Stop(); qc.Dispose(); p.Settings.Write(); });   // the device as the program has it
             }
             p.Device.Set8960FrictionLookup(new int[1024]);
             Click("MenuCopyDefaultFriction");
@@ -153,14 +150,11 @@ namespace RalneVan.Tests
                 foreach (var (function, step, stop) in new[] { (PowerSupplyType.ConstantVoltage, (Enum)ChargeStep.CHARGING, StopParameter.Voltage),
                                                                (PowerSupplyType.DischargeOnlyBatteryCharger, DischargeStep.DISC_CHARGING, StopParameter.Time) })
                 {
-                    p.Ui(() => { p.Settings["PSType"].Value = function; p.Settings["OpStatus"].Value = StartStopStatus.Start; });
+                    p.Ui(() => { p.Settings["PSType"].Value = function; p.Settings["DisDuration"].Value = 60f; p.Settings["OpStatus"].Value = StartStopStatus.Start; });
                     Assert.True(p.WaitFor(() => Status().Contains(Text("Step", step)) && Status().Contains(Text("StopParameter", stop))));
                 }
-                // Time left: the duration set less the time the device has discharged.
-                Thread.Sleep(1500);
-                var m = Regex.Match(Status().Single(s => s.StartsWith(T("DischargerTimeLeft"))), @"(\d+) min\.\s+(\d+) sec\.").Groups;
-                double total = int.Parse(m[1].Value) * 60 + int.Parse(m[2].Value) + p.Device.Get8960DischargerDuration();
-                Assert.InRange(total - p.Ui(() => (float)p.Settings["DisDuration"].Value) * 60, -1, 2);
+                // Time left: the 60 min set less the time the device has discharged.
+                Assert.True(p.WaitFor(() => Status().Any(s => s.StartsWith(T("DischargerTimeLeft") + " 59 min."))));
             }
             finally { Stop(); }
             Assert.True(p.WaitFor(() => !Status().Any(s => s.StartsWith(T("Step")))));

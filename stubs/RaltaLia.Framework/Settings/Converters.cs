@@ -5,7 +5,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 
 namespace RaltaLia.Settings
 {
@@ -117,16 +116,11 @@ namespace RaltaLia.Settings
                 .Select(v => Enum.ToObject(type, Convert.ToInt64(v))).Distinct();
         }
 
-        /// <summary>A value's Description attribute if one of its names has it, else its first declared
-        /// name with underscores as spaces.</summary>
+        /// <summary>A value's name with underscores as spaces; of several names for one value, the one
+        /// the runtime gives.</summary>
         static string ReadableName(object value)
         {
-            FieldInfo[] names = value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static)
-                .Where(f => Equals(f.GetValue(null), value)).ToArray();
-            if (names.Length == 0)
-                return value.ToString();
-            return names.Select(f => f.GetCustomAttribute<DescriptionAttribute>()?.Description).FirstOrDefault(d => d != null)
-                ?? names[0].Name.Replace('_', ' ').Trim();
+            return value.ToString().Replace('_', ' ').Trim();
         }
     }
 }

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Threading;
@@ -131,7 +129,7 @@ namespace RalneVan.Tests
         public void ClosingSavesStateAndClosesTheDevice()
         {
             string dir = Path.GetDirectoryName(typeof(RaltaLia.AcqServer.Host).Assembly.Location);
-            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "RalneVanAcqServer.exe") + "\" host " + FreePort() + " " + FreePort())
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "RalneVanAcqServer.exe") + "\" host " + ProgramFixture.FreePort() + " " + ProgramFixture.FreePort())
                 { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             var log = new StringBuilder();
             Func<string, bool> seen = s => { for (int t = 0; t < 600 && !log.ToString().Contains(s); t++) Thread.Sleep(100); return log.ToString().Contains(s); };
@@ -150,15 +148,6 @@ namespace RalneVan.Tests
                 }
                 finally { server.Kill(); }
             }
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
     }
 }

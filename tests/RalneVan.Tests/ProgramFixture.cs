@@ -62,7 +62,7 @@ namespace RalneVan.Tests
             return false;
         }
 
-        static int FreePort()
+        public static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

@@ -325,6 +325,7 @@ namespace RaltaLia.Instruments.RalneVan
     {
       loadSwitch = false;
       UpdateKnob();
+      UpdateSlide();
       UpdateStartStopButton();
       UpdateMeters();
       UpdateOverheat();
@@ -337,6 +338,7 @@ namespace RaltaLia.Instruments.RalneVan
     {
       loadSwitch = true;
       UpdateKnob();
+      UpdateSlide();
       UpdateStartStopButton();
       UpdateMeters();
       UpdateOverheat();

@@ -143,6 +143,11 @@ public class MainWindowAndReadingsTests
             Mode(false);
             Assert.True(p.Ui(() => p.Settings["PSType"].Visible && !p.Settings["LdType"].Visible && M.Meter1.Description == T("Voltage") && !graph()));
             Assert.Equal(2, raised);
+            Func<bool> slide = () => M.Controls.Find("slideGroupBox", true)[0].Visible;
+            p.Ui(() => { p.Settings["PSType"].Value = PowerSupplyType.Solar; p.Settings["SolarIrradianceCtrl"].Value = SliderControl.Slider; });
+            Assert.True(p.Ui(slide));
+            Mode(true);
+            Assert.False(p.Ui(slide));
         }
         finally { p.App.OpModeChanged -= count; }
     }

@@ -15,7 +15,7 @@ using System.Runtime.Serialization.Formatters;
 using System.Threading;
 
 namespace RaltaLia.AcqServer {
-    static class Program {
+    public static class Program {
         const string Help = "device: mode ps|dyn, fault <code> (0 clears), therm <raw> (-1: computed)\n"
             + "host:   lang <xx>, units <0-3>, acnet <0-2>, packages <8960 bits> [9063 ints...], connstate set <sn> <0|1> | get,\n"
             + "        stop, reconnect, table, save <file>, restore <file>, close";
@@ -53,7 +53,7 @@ namespace RaltaLia.AcqServer {
         }
 
         // A TCP channel on the port, accepting any serializable type, that also makes outgoing calls.
-        static void Listen(int port) {
+        public static void Listen(int port) {
             IDictionary props = new Hashtable { ["name"] = "AcqServer" + port, ["port"] = port };
             var server = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
             ChannelServices.RegisterChannel(new TcpChannel(props, new BinaryClientFormatterSinkProvider(), server), false);

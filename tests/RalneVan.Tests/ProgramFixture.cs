@@ -1,12 +1,7 @@
 using System;
-using System.Collections;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
-using System.Runtime.Serialization.Formatters;
 using System.Threading;
 using RaltaLia;
 using RaltaLia.AcqServer;
@@ -29,9 +24,7 @@ namespace RalneVan.Tests
         public ProgramFixture()
         {
             int acqPort = FreePort();
-            IDictionary props = new Hashtable { ["name"] = "TestAcqServer", ["port"] = acqPort };
-            var sink = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
-            ChannelServices.RegisterChannel(new TcpChannel(props, new BinaryClientFormatterSinkProvider(), sink), false);
+            Program.Listen(acqPort);
             RemotingServices.Marshal(new AcqFactory(Device), "LVDacEmsAcq.rem");
 
             string exe = typeof(RaltaLia.Instruments.RalneVan.RalneVan).Assembly.Location;

@@ -294,7 +294,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
         }
 
-        [DefaultValue((float) 12.5f), Localizable(true), Step(1f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingWtWindSpeedName", ""), Validation(typeof(float), (float) 3f, (float) 12f, "0.0", false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false)]
+        [DefaultValue((float) 12f), Localizable(true), Step(1f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingWtWindSpeedName", ""), Validation(typeof(float), (float) 3f, (float) 12f, "0.0", false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false)]
         public float WtWindSpeed
         {
             get

@@ -144,7 +144,7 @@ namespace RaltaLia.Instruments.RalneVan
         #region Parameters: Prime Mover module: Wind Turbine
         private WindTurbineType wtType = WindTurbineType.None;
         private SliderControl windCtrl = SliderControl.Local;
-        private float wtWindSpeed = 12.5F;          // (6.5, 8.5, 10.5 or 12.5) m/s ***Local or Remote
+        private float wtWindSpeed = 12F;            // m/s ***Local or Remote
         private float wtAirDensity = 1.225F;        // kg.m^3
         private float wtInertia = 0.02831F;         // N.m.s^2
         private float wtGearRatio = 1.0F;

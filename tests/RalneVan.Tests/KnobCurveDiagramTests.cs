@@ -122,6 +122,8 @@ namespace RalneVan.Tests
             Assert.True(p.Ui(() => { d.ZoomIn(); return pic.Width; }) > w);
             Assert.True(p.Ui(() => { d.ZoomOut(); d.ZoomOut(); return pic.Width; }) < w);
 
+            Mode(true, LoadType.WindTurbine);
+            Assert.Equal("Wind Turbine", p.Ui(() => F<Label>(d, "labelTitle").Text));
             Mode(true, LoadType.Hydraulic);
             p.Ui(() => F<Button>(d, "buttonShowFrontPanel").PerformClick());
             Assert.True(p.Ui(() => p.Form.FrontPanel.Visible));

@@ -49,6 +49,12 @@ namespace RalneVan.Tests
             Assert.Equal(bottom + 0.75f * (up - bottom), DevValue("Voltage"), 3);
             p.Ui(() => Knob.Value = 1000);
             Assert.Equal(up, p.Ui(() => (float)p.Settings["Voltage"].Value), 3);
+            // A setpoint typed in the grid turns the knob and repaints it at once.
+            int paints = 0;
+            Knob.Paint += (s, e) => paints++;
+            p.Ui(() => p.Settings["Voltage"].Value = -30f);
+            Assert.Equal((-30 - bottom) * 100 / (up - bottom), p.Ui(() => Knob.Value), 3);
+            Assert.True(p.WaitFor(() => paints > 0));
         }
 
         [Fact]
@@ -76,6 +82,15 @@ namespace RalneVan.Tests
             p.Ui(() => { dlg.SetCurve(curve); F<Button>(dlg, "btnSave").PerformClick(); });
             Assert.True(p.WaitFor(() => (MechanicalLoadType)p.Settings["MlType"].Value == MechanicalLoadType.UserDefined));
             Assert.Equal(curve, (float[,])Dev("tnCurve"));
+            // Each load type redraws the meter panel's graph at once (it sits in a group box of the panel).
+            int paints = 0;
+            F<Control>(p.Form.MeterPanel, "graphicTN").Paint += (s, e) => paints++;
+            foreach (var type in new[] { MechanicalLoadType.Fan, MechanicalLoadType.Conveyor, MechanicalLoadType.FlyWheel })
+            {
+                int before = paints;
+                p.Ui(() => p.Settings["MlType"].Value = type);
+                Assert.True(p.WaitFor(() => paints > before));
+            }
         }
 
         [Fact]

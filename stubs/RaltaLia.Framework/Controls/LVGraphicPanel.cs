@@ -58,6 +58,17 @@ namespace RaltaLia.Windows.Forms
       AddDrawableToPanel(drawable, PanelsEnum.Mainpanel);
     }
 
+    /// <summary>
+    /// A Refresh of a form repaints all its descendants on Windows, but Mono's invalidates only its direct children:
+    /// a graph inside a group box repaints with that box.
+    /// </summary>
+    protected override void OnParentChanged(System.EventArgs e)
+    {
+      base.OnParentChanged(e);
+      if (Parent != null)
+        Parent.Invalidated += (sender, args) => Invalidate();
+    }
+
     private Rectangle PanelRect(PanelsEnum panel)
     {
       int w = ClientSize.Width, h = ClientSize.Height, mh = h - NorthPanelWidth - SouthPanelWidth;

@@ -389,6 +389,7 @@ namespace RaltaLia.Instruments.RalneVan
 
     public void OnTranslate(object paramSender, EventArgs paramEvent)
     {
+      UpdateMeters();
       UpdateText();
     }
     #endregion

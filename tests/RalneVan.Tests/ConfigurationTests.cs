@@ -59,14 +59,20 @@ namespace RalneVan.Tests
         [Fact]
         public void HostLanguageChangeRetranslatesTheMainWindowAndTheSettingsPanel()
         {
-            p.Ui(() => { p.Form.Text = "stale"; p.Form.SettingsPanel.Text = "stale"; });
+            var m = p.Form.MeterPanel;
+            Func<string[]> headings = () => p.Ui(() => new[] { m.Meter1, m.Meter2, m.Meter3 }.Where(x => x.Visible).Select(x => x.Description).ToArray());
+            p.Ui(() => { p.Form.Text = "stale"; p.Form.SettingsPanel.Text = "stale"; p.Form.AvailablePackages(new int[0], 127); });
+            string[] english = headings();
             try
             {
                 Host().SetLanguage("fr");
                 Assert.Equal("fr", p.Ui(() => Thread.CurrentThread.CurrentUICulture.Name));
                 Assert.Equal("fr", p.App.Settings[0].Value);
-                Assert.NotEqual("stale", p.Ui(() => p.Form.Text));
-                Assert.NotEqual("stale", p.Ui(() => p.Form.SettingsPanel.Text));
+                Assert.Equal("Dynamomètre/alimentation à quatre quadrants", p.Ui(() => p.Form.Text));
+                Assert.Equal("Paramètres", p.Ui(() => p.Form.SettingsPanel.Text));
+                // The meter headings follow too.
+                Assert.NotEmpty(english);
+                Assert.Empty(headings().Intersect(english));
             }
             finally { Host().SetLanguage("en"); }
         }

@@ -180,10 +180,7 @@ namespace RaltaLia.Instruments.RalneVan
 
         private void OnMainFormClosing(object sender, EventArgs e)
         {
-            if (this.Closing != null)
-            {
-                this.Closing(new LVInstrumentEventArgs(this));
-            }
+            // Dispose raises Closing, so the host is told once.
             this.Dispose();
         }
     }

@@ -21,9 +21,10 @@ namespace RaltaLia.Instruments.RalneVan
             pictureDiagram.Image = RaltaLia.Instruments.RalneVan.Resources.Translation.Images.Facade_8960_USB;
 
             settings = ((RalneVanModuleForm)((LVApp)RalneVan.GetApp()).MainForm).Settings8960;
+            SelectImageFromLdType();
 
             // LdType, VaneCtrl and PSType changes swap the picture. The handlers stay attached for
-            // the form's lifetime, which closing does not end.
+            // the form's lifetime, which a user's close does not end.
             settings["LdType"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
             settings["PSType"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
             settings["VaneCtrl"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
@@ -41,17 +42,20 @@ namespace RaltaLia.Instruments.RalneVan
             RalneVanSettings settings8960Ctrl = ((RalneVanModuleForm) ((LVApp)RalneVan.GetApp()).MainForm).Settings8960;
 			
 			LVThreadSafe.SetPropertyFromResKey(this, typeof(RaltaLia.Instruments.RalneVan.Resources.Translation.Strings), "FormFrontPanel", "Text", null);
-			// Translation resets the picture to the default USB image, whatever the load type.
-			Picture = RaltaLia.Instruments.RalneVan.Resources.Translation.Images.Facade_8960_USB;
+			SelectImageFromLdType();
 			base.OnTranslate(paramSender, paramEvent);
 		}
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // Closing only hides the form, so the same instance and its picture survive to be
-            // shown again.
-            e.Cancel = true;
-            Hide();
+            // The user's close only hides the form, so the same instance and its picture survive
+            // to be shown again; any other reason (application exit, shutdown) closes it.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+            base.OnFormClosing(e);
         }
 
         private void OnSettingsChanged(Object obj, SettingEventArgs args)
@@ -95,13 +99,11 @@ namespace RaltaLia.Instruments.RalneVan
         }
 
         /// <summary>
-        /// Every PSType change shows the default USB image.
+        /// A PSType change keeps the picture that the load settings select.
         /// </summary>
         private void SelectImageFromPSType()
         {
-            LoadType psType = (LoadType)settings["PSType"].Value;
-
-            Picture = RaltaLia.Instruments.RalneVan.Resources.Translation.Images.Facade_8960_USB;
+            SelectImageFromLdType();
         }
     }
 }

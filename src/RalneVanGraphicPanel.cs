@@ -226,11 +226,11 @@ namespace RaltaLia.Instruments.RalneVan
     public void OnMeterSettingChanged(Object sender, RaltaLia.Windows.Forms.MeterEventArgs e)
     {
       // Pressing Inc or Dec on the energy meter clears the accumulated energy. The energy meter is
-      // meter5 in hydraulic mode and meter4 otherwise.
+      // meter5 for a hydraulic load in load mode and meter4 otherwise.
       RalneVan app = (RalneVan)LVApp.GetApp(typeof(RalneVan));
 
       // Hydraulic load
-      if (moduleForm.Settings8960.LdType == RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Hydraulic)
+      if ((moduleForm.Settings8960.LdType == RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Hydraulic) && loadSwitch)
       {
         // Energy meter
         if ((sender == meter5) && ((e.ButtonType == ButtonTypeEnum.Dec) || (e.ButtonType == ButtonTypeEnum.Inc)))

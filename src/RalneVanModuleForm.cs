@@ -85,8 +85,10 @@ namespace RaltaLia.Instruments.RalneVan
 
         private int oldFault = 0;
         private bool fault = false;
+        private volatile bool frictionCancelled = false;
 
         private IEmsDaiController moduleEms = null;
+        private int module8960Index = 0;
 
         private System.Windows.Forms.MenuItem createFrictionLUT;
 
@@ -652,13 +654,13 @@ namespace RaltaLia.Instruments.RalneVan
             // Re-position the dock panel according to the side where the settings panel is docked.
             if ((settingsPanel.DockState.Equals(DockState.DockLeft) == true) && this.dockPanel.Width >= 230)
             {
-                this.dockPanel.DockLeftPortion = this.dockPanel.Width - 230;
-                this.dockPanel.DockRightPortion = 230;
+                this.dockPanel.DockLeftPortion = 230;
+                this.dockPanel.DockRightPortion = this.dockPanel.Width - 230;
             }
             else if ((settingsPanel.DockState.Equals(DockState.DockRight) == true) && this.dockPanel.Width >= 230)
             {
-                this.dockPanel.DockRightPortion = this.dockPanel.Width - 230;
-                this.dockPanel.DockLeftPortion = 230;
+                this.dockPanel.DockRightPortion = 230;
+                this.dockPanel.DockLeftPortion = this.dockPanel.Width - 230;
             }
         }
 
@@ -698,6 +700,7 @@ namespace RaltaLia.Instruments.RalneVan
 
             moduleEms = (IEmsDaiController)module.AcqFactory.GetMultiInstanceOf(typeof(IEmsDaiController), 
                                                                                             index);
+            this.module8960Index = index;
             this.serialNumber = moduleEms.GetModule8960SerialNumber();
 
             this.toolStripStatusLabelConnectState.Text = Strings.StateConnected;
@@ -759,6 +762,7 @@ namespace RaltaLia.Instruments.RalneVan
 
             if( disposing )
             {
+                timerPoll.Dispose();
                 if(components != null)
                 {
                     components.Dispose();
@@ -847,7 +851,7 @@ namespace RaltaLia.Instruments.RalneVan
             LVModule module = RalneVan.GetApp().Module;
 
             IFactory factory = module.AcqFactory;
-            this.moduleEms = (IEmsDaiController)factory.GetMultiInstanceOf(typeof(IEmsDaiController), 0);
+            this.moduleEms = (IEmsDaiController)factory.GetMultiInstanceOf(typeof(IEmsDaiController), this.module8960Index);
 
             this.meterPanel = new RalneVanGraphicPanel();
             this.configuration = new RalneVanConfigurationForm();
@@ -926,7 +930,7 @@ namespace RaltaLia.Instruments.RalneVan
             LVModule module = RalneVan.GetApp().Module;
 
             IFactory factory = module.AcqFactory;
-            this.moduleEms = (IEmsDaiController)factory.GetMultiInstanceOf(typeof(IEmsDaiController), 0);
+            this.moduleEms = (IEmsDaiController)factory.GetMultiInstanceOf(typeof(IEmsDaiController), this.module8960Index);
 
 			RalneVan.GetApp().SaveState();
 			// Setting Stop goes through OnSettingsChanged, which writes the stop command before
@@ -1111,6 +1115,7 @@ namespace RaltaLia.Instruments.RalneVan
                 }
 
                 // The first tick comes 100 ms after start. Each state then sets its own interval.
+                this.frictionCancelled = false;
                 this.timerFriction.Interval = 100;
                 this.timerFriction.Start();
             }
@@ -1136,6 +1141,11 @@ namespace RaltaLia.Instruments.RalneVan
             if (this.fault)
             {
                 frictionCompState = FrictionState.Fault;
+            }
+            // A cancel that came while the previous tick ran is not lost to that tick's next step.
+            else if (this.frictionCancelled && frictionCompState != FrictionState.None)
+            {
+                frictionCompState = FrictionState.Aborted;
             }
             switch (frictionCompState)
             {
@@ -1278,6 +1288,7 @@ namespace RaltaLia.Instruments.RalneVan
 
                     timerFriction.Stop();
                     LVMessagePopper.Close();   // kill popper
+                    LVMessagePopperEx.ButtonClick -= new LVMessagePopperEx.LVMessagePopperExEvent(MessagePopButtonClick);
 
                     // A new TopMost form is used as owner so the message shows above other windows
                     // even though this runs off the UI thread.
@@ -1285,6 +1296,7 @@ namespace RaltaLia.Instruments.RalneVan
                     usedAsTopLevel.TopMost = true;
                     MessageBox.Show(usedAsTopLevel, Strings.FrictionCompSuccess, Strings.FrictionComp,
                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    usedAsTopLevel.Dispose();
                     break;
 
                 case FrictionState.Aborted:
@@ -1292,6 +1304,7 @@ namespace RaltaLia.Instruments.RalneVan
                     // Popper was clicked or instrument faulted
                     this.timerFriction.Stop();
                     LVMessagePopper.Close();   // kill popper
+                    LVMessagePopperEx.ButtonClick -= new LVMessagePopperEx.LVMessagePopperExEvent(MessagePopButtonClick);
                     this.moduleEms.Set8960CancelFrictionCalibrationMode();
 
                     // Turn off motor
@@ -1306,6 +1319,7 @@ namespace RaltaLia.Instruments.RalneVan
                         usedAsTopLevel4.TopMost = true;
                         MessageBox.Show(usedAsTopLevel4, Strings.FrictionCompAborted, Strings.FrictionComp,
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        usedAsTopLevel4.Dispose();
                     }
                     // Else, fault: message displayed by other portions of code
 
@@ -1321,6 +1335,7 @@ namespace RaltaLia.Instruments.RalneVan
         void MessagePopButtonClick()
         {
             this.frictionCompState = FrictionState.Aborted;
+            this.frictionCancelled = true;
             this.timerFriction.Interval = 10;
         }
 

@@ -160,7 +160,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// side, so keep the two ranges mirrored if either is changed. The "0" format shows whole
         /// units only.
         /// </summary>
-        [Step((object)1f, (object)10f),
+        [Step((object)10f, (object)1f),
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
@@ -186,7 +186,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// SettingSpSpeedName, as the CW setting, so both rows show the same label and only the
         /// property name tells them apart.
         /// </summary>
-        [Step((object)1f, (object)10f),
+        [Step((object)10f, (object)1f),
         Browsable(true),
         Localizable(true),
         ReadOnly(false),

@@ -239,13 +239,10 @@ namespace RaltaLia.Instruments.RalneVan
             // from both the supply group and the load group.
             switch (LdType)
             {
-                // ThermistorType is locked here as part of the mechanical load group. It is also
-                // tied to the supply side, so unlocking a mechanical load makes it editable again
-                // whatever the supply type.
                 case LoadType.Mechanical_Load:
                     this["MlType"].ReadOnly = start;
                     this["MlInertia"].ReadOnly = start;
-                    this["ThermistorType"].ReadOnly = start;
+                    this["MlFrictionTorque"].ReadOnly = start;
                     break;
                 // The four step parameters are locked together, so start speed, finish speed, step
                 // count and step time cannot be changed partway through a run.

@@ -215,7 +215,7 @@ namespace RaltaLia.Instruments.RalneVan
                         }
                         case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.PowerSupplyType.UpTo10ARMS_60HZ:
                         {
-                            this["ACSource60HzVoltage"].Value = this["ACSource50HzVoltage"].DefaultValue;
+                            this["ACSource60HzVoltage"].Value = this["ACSource60HzVoltage"].DefaultValue;
                             this["VoltageCtrl"].AllowedEnumValues = new  object[]
                             {
                                 LVDacEms.LVEmsCommon.LVEms8960.KnobControl.Front,
@@ -348,11 +348,12 @@ namespace RaltaLia.Instruments.RalneVan
                             LVDacEms.LVEmsCommon.LVEms8960.PulleyRatio._24_36,
                             LVDacEms.LVEmsCommon.LVEms8960.PulleyRatio._36_18
                         };
-                        // Every load type starts from the 24:36 pulley ratio with all three ratios
-                        // allowed. Cases further down may then force or lock a different ratio.
-                        // This reset comes before the inner switch so that their choice is the one
-                        // that stays.
+                        // Every load type starts from the 24:36 pulley ratio, unlocked, with all
+                        // three ratios allowed. Cases further down may then force or lock a
+                        // different ratio. This reset comes before the inner switch so that their
+                        // choice is the one that stays.
                         this["PRatio"].Value = RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.PulleyRatio._24_36;
+                        this["PRatio"].ReadOnly = false;
                         // Each load type resets its own parameters and limits the control sources
                         // that drive it. Most cases also set the sensor type to PT100 and leave it
                         // editable.
@@ -419,6 +420,8 @@ namespace RaltaLia.Instruments.RalneVan
                                          RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.KnobControl.PC,
                                     };
                                     this["SpCSPrimeMoverCCW"].Value = this["SpCSPrimeMoverCCW"].DefaultValue;
+                                    this["ThermistorType"].Value = RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.ThermistorType.PT100;
+                                    this["ThermistorType"].ReadOnly = false;
                                     break;
                                 }
                             case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.SpeedDecrease2Quad:
@@ -532,6 +535,7 @@ namespace RaltaLia.Instruments.RalneVan
                                     // it, which is 24:36.
                                     this["PRatio"].ReadOnly = true;
                                     this["ThermistorType"].Value = RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.ThermistorType.PT100;
+                                    this["ThermistorType"].ReadOnly = false;
                                     break;
                                 }
                             case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.BicycleVehicule:

@@ -244,7 +244,16 @@ namespace RaltaLia.Instruments.RalneVan
                     // Cancelling the dialog leaves the table and the curve unchanged.
                     if (openFileDialog.ShowDialog() != DialogResult.OK)
                         return;
-                    OpenFile(openFileDialog.FileName);
+                    try
+                    {
+                        OpenFile(openFileDialog.FileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        // A file that cannot be read (truncated, malformed) is reported, not loaded.
+                        MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                     SetCurve(GetCurve());
                     DisplayGraphTN();
                     break;
@@ -259,23 +268,28 @@ namespace RaltaLia.Instruments.RalneVan
         private void OpenFile(string fileName)
         {
             BinaryReader br = null;
-            FileStream fs = new FileStream(fileName, FileMode.Open);
+            FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             br = new BinaryReader(fs);
             float[,] ptList;
             
-            // The count comes first and sets the array size, so the file must hold that many speed
-            // and torque pairs after it.
-            int length = br.ReadInt32();
-            ptList = new float[length, 2];
-            for(int i = 0;i < length;i++)
+            try
             {
-                ptList[i, 0] = br.ReadSingle();
-                ptList[i, 1] = br.ReadSingle();
+                // The count comes first and sets the array size, so the file must hold that many
+                // speed and torque pairs after it.
+                int length = br.ReadInt32();
+                ptList = new float[length, 2];
+                for(int i = 0;i < length;i++)
+                {
+                    ptList[i, 0] = br.ReadSingle();
+                    ptList[i, 1] = br.ReadSingle();
+                }
+
+                SetCurve(ptList);
             }
-
-            SetCurve(ptList);
-
-            br.Close();
+            finally
+            {
+                br.Close();
+            }
         }
 
         /// <summary>

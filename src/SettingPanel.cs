@@ -17,11 +17,13 @@ namespace RaltaLia.Instruments.RalneVan
 
     protected string strRes = "";
     protected string strKey = "";
+    protected Assembly assembly;
 
     public SettingPanel(Assembly assmbly, string ressources, string key):this()
     {
       strRes = ressources;
       strKey = key;
+      assembly = assmbly;
       // The caption is set only when both the resource name and the key are non-empty.
       if ((this.strRes != "")
           && (this.strKey != ""))
@@ -52,8 +54,12 @@ namespace RaltaLia.Instruments.RalneVan
 
     public void InitGrid(RaltaLia.Settings.Setting setting)
     {
-      // Each call adds another handler to the setting, so calling this again for the same setting
-      // refreshes the grid more than once per notification.
+      // The handler moves from the setting shown before to the new one, so the grid refreshes
+      // once per notification of the setting it shows.
+      if (propertyGrid.SelectedObject is RaltaLia.Settings.Setting)
+      {
+        ((RaltaLia.Settings.Setting)propertyGrid.SelectedObject).RefreshNotification -= new EventHandler(OnRefreshNotification);
+      }
       setting.RefreshNotification += new EventHandler(OnRefreshNotification);
       // Translated before it is assigned, so the grid never shows untranslated labels.
       setting.Translate();
@@ -78,7 +84,7 @@ namespace RaltaLia.Instruments.RalneVan
           && (this.strKey != ""))
       {
         LVThreadSafe.SetText(this, RaltaLia.Settings.Setting.GetText(
-          this.GetType().Assembly, this.strRes, this.strKey));
+          this.assembly, this.strRes, this.strKey));
       }
       if (propertyGrid.SelectedObject is RaltaLia.Settings.Setting)
       {

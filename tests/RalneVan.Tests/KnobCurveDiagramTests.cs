@@ -107,11 +107,15 @@ namespace RalneVan.Tests
                     dlg.SetCurve(new float[,] { { 0, 0 } });
                     Call(dlg, "OpenFile", file);
                     Assert.Equal(new float[,] { { -50, 10 }, { 50, -10 } }, dlg.GetCurve());
+                    Assert.Equal(4 + 2 * 8, new FileInfo(file).Length);
+                    // A truncated file throws and leaves the file closed.
+                    File.WriteAllBytes(file, File.ReadAllBytes(file).Take(10).ToArray());
+                    Assert.Throws<TargetInvocationException>(() => Call(dlg, "OpenFile", file));
+                    File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
                 }
                 Assert.Equal(nm, F<Control>(new RalneVanTNDlg(LVEmsGlobal.UnitsEnum.Metric), "labelTDesc").Text);
                 Assert.Equal(lbf, F<Control>(new RalneVanTNDlg(LVEmsGlobal.UnitsEnum.English), "labelTDesc").Text);
             });
-            Assert.Equal(4 + 2 * 8, new FileInfo(file).Length);
             File.Delete(file);
         }
 
@@ -148,6 +152,10 @@ namespace RalneVan.Tests
             Assert.True(p.Ui(() => Same(p.Form.FrontPanel.Picture, Img("Front_Panel_Slider"))));
             p.Ui(() => { p.Settings["LdType"].Value = LoadType.Quad; p.Form.FrontPanel.Close(); });
             Assert.True(p.Ui(() => Same(p.Form.FrontPanel.Picture, Img("Facade_8960_USB"))));
+            // Only the user's close is turned into hiding; an application exit goes through.
+            var exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+            p.Ui(() => Call(p.Form.FrontPanel, "OnFormClosing", exit));
+            Assert.False(exit.Cancel);
         }
     }
 }

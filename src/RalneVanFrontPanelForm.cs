@@ -18,8 +18,6 @@ namespace RaltaLia.Instruments.RalneVan
         {
             InitializeComponent();
 
-            pictureDiagram.Image = RaltaLia.Instruments.RalneVan.Resources.Translation.Images.Facade_8960_USB;
-
             settings = ((RalneVanModuleForm)((LVApp)RalneVan.GetApp()).MainForm).Settings8960;
             SelectImageFromLdType();
 

@@ -144,7 +144,7 @@ namespace RalneVan.Tests
                     Assert.True(seen("host: event Closing"));
                     Thread.Sleep(1000);
                     string text = log.ToString();
-                    Assert.Single(System.Text.RegularExpressions.Regex.Matches(text, "host: event Closing"));
+                    Assert.True(System.Text.RegularExpressions.Regex.Matches(text, "host: event Closing").Count == 1, text);
                     int saving = text.IndexOf("host: event SavingState (RalneVanSerializable)"), close = text.IndexOf("device: Close8960");
                     Assert.True(saving > 0 && close > saving && text.IndexOf("host: event Closing") > close, text);
                 }

@@ -1,5 +1,5 @@
 // Stand-in for the maker's framework (RaltaLia.Windows.Forms): the meter's model of functions, modes and units,
-// filled by the program's subclasses (MeterFunctions.cs, MeterModes_1.cs, MeterUnits.cs).
+// filled by the program's subclasses (MeterFunctions.cs, MeterModes.cs, MeterUnits.cs).
 using System.Collections.Generic;
 
 namespace RaltaLia.Windows.Forms

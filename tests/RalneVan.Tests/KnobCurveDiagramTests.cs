@@ -13,7 +13,7 @@ using static RaltaLia.LVDacEms.LVEmsCommon.LVEms8960;
 
 namespace RalneVan.Tests
 {
-    /// <summary>Knob and slider, torque-speed curve, diagram panel (jobs 6, 7, 8; issue 9).</summary>
+    /// <summary>Knob and slider, torque-speed curve, diagram panel (jobs 6, 7, 8).</summary>
     [Collection("program")]
     public class KnobCurveDiagramTests
     {

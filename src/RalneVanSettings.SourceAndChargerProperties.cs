@@ -20,7 +20,7 @@ namespace RaltaLia.Instruments.RalneVan
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingAC50SourceVoltageName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingAC50SourceVoltageName", ""),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
         Validation(typeof(float), 0.0f, 140f, "0.00", false)]
         public float ACSource50HzVoltage
@@ -42,7 +42,7 @@ namespace RaltaLia.Instruments.RalneVan
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingAC60SourceVoltageName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingAC60SourceVoltageName", ""),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
         Validation(typeof(float), 0.0f, 140f, "0.00", false)]
         public float ACSource60HzVoltage
@@ -69,7 +69,7 @@ namespace RaltaLia.Instruments.RalneVan
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTorqueCtrlName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTorqueCtrlName", ""),
         TypeConverter(typeof(EnumerationConverter))]
         public KnobControl TorqueCtrl
         {
@@ -87,7 +87,7 @@ namespace RaltaLia.Instruments.RalneVan
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSpeedCtrlName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpeedCtrlName", ""),
         TypeConverter(typeof(EnumerationConverter))]
         public KnobControl SpeedCtrl
         {
@@ -109,7 +109,7 @@ namespace RaltaLia.Instruments.RalneVan
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingWindCtrlName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingWindCtrlName", ""),
         TypeConverter(typeof(EnumerationConverter))]
         public SliderControl WindCtrl
         {
@@ -136,7 +136,7 @@ namespace RaltaLia.Instruments.RalneVan
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTqTorqueName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTqTorqueName", ""),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
         Validation(typeof(float), 0.0f, 3f, "0.00", false)]
         public float TqTorque2Quad
@@ -164,7 +164,7 @@ namespace RaltaLia.Instruments.RalneVan
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSpSpeedName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
         Validation(typeof(float), 0.0f, 2500f, "0", false)]
         public float SpPrimeMoverCW
@@ -190,7 +190,7 @@ namespace RaltaLia.Instruments.RalneVan
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSpSpeedName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
         Validation(typeof(float), -2500f, 0.0f, "0", false)]
         public float SpPrimeMoverCCW
@@ -219,7 +219,7 @@ namespace RaltaLia.Instruments.RalneVan
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingFloFloatVoltageName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFloFloatVoltageName", ""),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)13.8f),
         Validation(typeof(float), 0.0f, 150f, "0.0", false)]
         public float FloFloatVoltage
@@ -245,7 +245,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)1f, (object)0.1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.92f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingFlaMaxCurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFlaMaxCurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -267,7 +267,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)14.4f),
         Validation(typeof(float), 0.0f, 150f, "0.0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingFlaGassingVoltageName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFlaGassingVoltageName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -285,7 +285,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)0.1f, (object)0.01f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.23f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingFlaCCurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFlaCCurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -303,7 +303,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)13.8f),
         Validation(typeof(float), 0.0f, 150f, "0.0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingFlaFloatVoltageName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFlaFloatVoltageName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -331,7 +331,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)1f, (object)0.1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingCvCurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingCvCurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -349,7 +349,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)14.5f),
         Validation(typeof(float), 0.0f, 150f, "0.0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingCvCutOffVoltageName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingCvCutOffVoltageName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -372,7 +372,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
         Validation(typeof(float), 20f, 60f, "0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingCvTCOName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingCvTCOName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -390,7 +390,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)1f, (object)0.1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.2f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTcCurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTcCurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -411,7 +411,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)15f),
         Validation(typeof(float), 0.0f, 100f, "0.0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTcTimeLimitName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTcTimeLimitName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -429,7 +429,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
         Validation(typeof(float), 20f, 60f, "0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTcTCOName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTcTCOName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -451,7 +451,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)1f, (object)0.1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingDVCurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDVCurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -473,7 +473,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)1f, (object)0.1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.065f),
         Validation(typeof(float), 0.0f, 10f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingDVDVName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDVDVName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -491,7 +491,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
         Validation(typeof(float), 20f, 60f, "0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingDVTCOName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDVTCOName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -509,7 +509,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)1f, (object)0.1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingDTCurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDTCurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -527,7 +527,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)1f, (object)0.1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.85f),
         Validation(typeof(float), 0.0f, 10f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingDTdTdtName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDTdTdtName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -545,7 +545,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
         Validation(typeof(float), 20f, 60f, "0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingDTTCOName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDTTCOName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -563,7 +563,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
         Validation(typeof(float), 20f, 60f, "0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTscTCOName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscTCOName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -589,7 +589,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)0.1f, (object)0.01f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTscStep1CurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep1CurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -607,7 +607,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)1f, (object)0.1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.85f),
         Validation(typeof(float), 0.0f, 10f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTscStep1dTdtName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep1dTdtName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -625,7 +625,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)0.1f, (object)0.01f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.2f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTscStep2CurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep2CurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -647,7 +647,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)30f),
         Validation(typeof(float), 0.0f, 100f, "0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTscStep2DurationName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep2DurationName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -669,7 +669,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)0.1f, (object)0.01f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.06f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingTscStep3CurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep3CurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -691,7 +691,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)1f, (object)0.1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingDisCurrentName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDisCurrentName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -713,7 +713,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)60f),
         Validation(typeof(float), 0.0f, 2000f, "0.0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingDisDurationName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDisDurationName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -735,7 +735,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10f, (object)1f),
         TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)9.8f),
         Validation(typeof(float), 0.0f, 150f, "0.00", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingDisCutOffVoltageName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDisCutOffVoltageName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -764,7 +764,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)10, (object)1),
         TypeConverter(typeof(IntTypeConverter)), DefaultValue((object)1000),
         Validation(typeof(int), 0, 1000, "0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSpeIrradianceName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpeIrradianceName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -786,7 +786,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)5, (object)1),
         TypeConverter(typeof(IntTypeConverter)), DefaultValue((object)6),
         Validation(typeof(int), 1, 7, "0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSpeNbrInSeriesName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpeNbrInSeriesName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]
@@ -807,7 +807,7 @@ namespace RaltaLia.Instruments.RalneVan
         [Step((object)5, (object)1),
         TypeConverter(typeof(IntTypeConverter)), DefaultValue((object)30),
         Validation(typeof(int), 5, 45, "0", false),
-        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingSpeNbrInParallelName", ""),
+        Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpeNbrInParallelName", ""),
         Browsable(true),
         Localizable(true),
         ReadOnly(false)]

@@ -23,14 +23,14 @@ namespace RaltaLia.Instruments.RalneVan {
         [Browsable(true)]
         [ReadOnly(false)]
         [TypeConverter(typeof(EnumerationConverter))]
-        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingThermistorName", "")]
+        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingThermistorName", "")]
         [Localizable(true)]
         public ThermistorType ThermistorType {
             get { return this.thermistorType; }
             set { this.thermistorType = value; }
         }
 
-        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", 1, "CategorySettings", "SettingStatusName", "")]
+        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingStatusName", "")]
         [DefaultValue(StartStopStatus.Stop)]
         [Browsable(true)]
         [Localizable(true)]

@@ -37,7 +37,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// assigns the field, so the field's starting value has to be set separately to keep the
         /// two in agreement.
         /// </summary>
-        [Browsable(true), TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 0.01f), Localizable(true), ReadOnly(false), Validation(typeof(float), (float) 0.005f, (float) 1f, "0.000", false), Step(0.1f, 0.001f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingMlInertiaName", "")]
+        [Browsable(true), TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.01f), Localizable(true), ReadOnly(false), Validation(typeof(float), 0.005f, 1f, "0.000", false), Step(0.1f, 0.001f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingMlInertiaName", "")]
         public float MlInertia
         {
             get
@@ -54,7 +54,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// Validation takes the value type, the lower and upper bounds, the display format and a
         /// flag. Here friction torque is held between 0.05 and 3 and shown with two decimals.
         /// </summary>
-        [Localizable(true), TypeConverter(typeof(FloatTypeConverter)), Step(0.1f, 0.01f), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingMlFrictionTorqueName", ""), Validation(typeof(float), (float) 0.05f, (float) 3f, "0.00", false), DefaultValue((float) 0.05f), Browsable(true)]
+        [Localizable(true), TypeConverter(typeof(FloatTypeConverter)), Step(0.1f, 0.01f), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingMlFrictionTorqueName", ""), Validation(typeof(float), 0.05f, 3f, "0.00", false), DefaultValue(0.05f), Browsable(true)]
         public float MlFrictionTorque
         {
             get
@@ -89,7 +89,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// carries the direction. It shares its label key with the clockwise and four-quadrant
         /// speeds, so all three show the same caption.
         /// </summary>
-        [TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 0f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""), Localizable(true), Browsable(true), ReadOnly(false), Validation(typeof(float), (float) -2500f, (float) 0f, "0", false), Step(1f, 10f)]
+        [TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""), Localizable(true), Browsable(true), ReadOnly(false), Validation(typeof(float), -2500f, 0f, "0", false), Step(1f, 10f)]
         public float SpCSPrimeMoverCCW
         {
             get
@@ -106,7 +106,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// This is the clockwise mirror of SpCSPrimeMoverCCW. It takes only 0 to 2500, so a
         /// negative entry is outside its range.
         /// </summary>
-        [TypeConverter(typeof(FloatTypeConverter)), Step(1f, 10f), Localizable(true), ReadOnly(false), Validation(typeof(float), (float) 0f, (float) 2500f, "0", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""), DefaultValue((float) 0f), Browsable(true)]
+        [TypeConverter(typeof(FloatTypeConverter)), Step(1f, 10f), Localizable(true), ReadOnly(false), Validation(typeof(float), 0f, 2500f, "0", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""), DefaultValue(0f), Browsable(true)]
         public float SpCSPrimeMoverCW
         {
             get
@@ -123,7 +123,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// Four-quadrant speed covers both directions in one signed value, from -2500 to 2500. That
         /// is the union of the CW and CCW ranges.
         /// </summary>
-        [Localizable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Browsable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""), Step(1f, 10f), Validation(typeof(float), (float) -2500f, (float) 2500f, "0", false), DefaultValue((float) 0f)]
+        [Localizable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Browsable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""), Step(1f, 10f), Validation(typeof(float), -2500f, 2500f, "0", false), DefaultValue(0f)]
         public float SpSpeed4Quad
         {
             get
@@ -140,7 +140,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// Finish speed may be lower than start speed or of opposite sign, since both allow -3000
         /// to 3000. With the defaults, the sweep runs from 0 up to 1000.
         /// </summary>
-        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSsFinishSpeedName", ""), Validation(typeof(float), (float) -3000f, (float) 3000f, "0", false), DefaultValue((float) 1000f), Localizable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Step(10f, 1f), Browsable(true)]
+        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSsFinishSpeedName", ""), Validation(typeof(float), -3000f, 3000f, "0", false), DefaultValue(1000f), Localizable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Step(10f, 1f), Browsable(true)]
         public float SsFinishSpeed
         {
             get
@@ -153,7 +153,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
         }
 
-        [Step(10f, 1f), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSsStartSpeedName", ""), Localizable(true), Browsable(true), DefaultValue((float) 0f), Validation(typeof(float), (float) -3000f, (float) 3000f, "0", false)]
+        [Step(10f, 1f), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSsStartSpeedName", ""), Localizable(true), Browsable(true), DefaultValue(0f), Validation(typeof(float), -3000f, 3000f, "0", false)]
         public float SsStartSpeed
         {
             get
@@ -170,7 +170,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// The step count is a float, yet it is formatted with "0", so the editor shows it as a
         /// whole number. The range includes 0 steps.
         /// </summary>
-        [TypeConverter(typeof(FloatTypeConverter)), Step(10f, 1f), Validation(typeof(float), (float) 0f, (float) 50f, "0", false), ReadOnly(false), Localizable(true), DefaultValue((float) 25f), Browsable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSsStepNumberName", "")]
+        [TypeConverter(typeof(FloatTypeConverter)), Step(10f, 1f), Validation(typeof(float), 0f, 50f, "0", false), ReadOnly(false), Localizable(true), DefaultValue(25f), Browsable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSsStepNumberName", "")]
         public float SsStepNumber
         {
             get
@@ -187,7 +187,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// Step time is limited to 2 to 10 and defaults to 5. The torque sweep uses the same limits
         /// in TsStepTime.
         /// </summary>
-        [Step(1f, 1f), Browsable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Localizable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSsStepTimeName", ""), DefaultValue((float) 5f), Validation(typeof(float), (float) 2f, (float) 10f, "0", false)]
+        [Step(1f, 1f), Browsable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Localizable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSsStepTimeName", ""), DefaultValue(5f), Validation(typeof(float), 2f, 10f, "0", false)]
         public float SsStepTime
         {
             get
@@ -204,7 +204,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// Counter-clockwise torque is signed, from -3 to 0, matching the speed sign convention. It
         /// shares the torque label with TqCTPrimeMoverCW.
         /// </summary>
-        [DefaultValue((float) 0f), Validation(typeof(float), (float) -3f, (float) 0f, "0.00", false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Localizable(true), Step(1f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTqTorqueName", "")]
+        [DefaultValue(0f), Validation(typeof(float), -3f, 0f, "0.00", false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Localizable(true), Step(1f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTqTorqueName", "")]
         public float TqCTPrimeMoverCCW
         {
             get
@@ -221,7 +221,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// This is the clockwise torque, from 0 to 3. It is the positive mirror of
         /// TqCTPrimeMoverCCW.
         /// </summary>
-        [ReadOnly(false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), Step(1f, 0.1f), Validation(typeof(float), (float) 0f, (float) 3f, "0.00", false), Localizable(true), DefaultValue((float) 0f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTqTorqueName", "")]
+        [ReadOnly(false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), Step(1f, 0.1f), Validation(typeof(float), 0f, 3f, "0.00", false), Localizable(true), DefaultValue(0f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTqTorqueName", "")]
         public float TqCTPrimeMoverCW
         {
             get
@@ -238,7 +238,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// The torque sweep start may have either sign, from -3 to 3. With the defaults, the sweep
         /// runs from 0 to 3.
         /// </summary>
-        [DefaultValue((float) 0f), Validation(typeof(float), (float) -3f, (float) 3f, "0.00", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTsStartTorqueName", ""), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Localizable(true), Step(0.1f, 0.01f)]
+        [DefaultValue(0f), Validation(typeof(float), -3f, 3f, "0.00", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTsStartTorqueName", ""), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false), Localizable(true), Step(0.1f, 0.01f)]
         public float TsStartTorque
         {
             get
@@ -251,7 +251,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
         }
 
-        [ReadOnly(false), Localizable(true), TypeConverter(typeof(FloatTypeConverter)), Step(0.1f, 0.01f), Validation(typeof(float), (float) -3f, (float) 3f, "0.00", false), Browsable(true), DefaultValue((float) 3f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTsFinishTorqueName", "")]
+        [ReadOnly(false), Localizable(true), TypeConverter(typeof(FloatTypeConverter)), Step(0.1f, 0.01f), Validation(typeof(float), -3f, 3f, "0.00", false), Browsable(true), DefaultValue(3f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTsFinishTorqueName", "")]
         public float TsFinishTorque
         {
             get
@@ -268,7 +268,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// These are the same step-count bounds, default and whole-number format as the speed
         /// sweep's SsStepNumber.
         /// </summary>
-        [Step(10f, 1f), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 25f), Validation(typeof(float), (float) 0f, (float) 50f, "0", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTsStepNumberName", ""), Localizable(true), Browsable(true)]
+        [Step(10f, 1f), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), DefaultValue(25f), Validation(typeof(float), 0f, 50f, "0", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTsStepNumberName", ""), Localizable(true), Browsable(true)]
         public float TsStepNumber
         {
             get
@@ -281,7 +281,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
         }
 
-        [Browsable(true), Localizable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Validation(typeof(float), (float) 2f, (float) 10f, "0", false), Step(1f, 1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTsStepTimeName", ""), DefaultValue((float) 5f)]
+        [Browsable(true), Localizable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Validation(typeof(float), 2f, 10f, "0", false), Step(1f, 1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTsStepTimeName", ""), DefaultValue(5f)]
         public float TsStepTime
         {
             get
@@ -294,7 +294,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
         }
 
-        [DefaultValue((float) 12f), Localizable(true), Step(1f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingWtWindSpeedName", ""), Validation(typeof(float), (float) 3f, (float) 12f, "0.0", false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false)]
+        [DefaultValue(12f), Localizable(true), Step(1f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingWtWindSpeedName", ""), Validation(typeof(float), 3f, 12f, "0.0", false), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), ReadOnly(false)]
         public float WtWindSpeed
         {
             get
@@ -312,7 +312,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// decimals. The bicycle model keeps a separate density with a narrower range in
         /// BiAirDensity.
         /// </summary>
-        [Localizable(true), Browsable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Step(0.1f, 0.01f), Validation(typeof(float), (float) 1.1f, (float) 1.5f, "0.000", false), DefaultValue((float) 1.225f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingWtAirDensityName", "")]
+        [Localizable(true), Browsable(true), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Step(0.1f, 0.01f), Validation(typeof(float), 1.1f, 1.5f, "0.000", false), DefaultValue(1.225f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingWtAirDensityName", "")]
         public float WtAirDensity
         {
             get
@@ -342,7 +342,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// The default, 0.02831, has more decimals than the "0.000" display format, so the editor
         /// shows it rounded to 0.028.
         /// </summary>
-        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingWtInertiaName", ""), Localizable(true), Step(0.01f, 0.001f), ReadOnly(false), Browsable(true), DefaultValue((float) 0.02831f), Validation(typeof(float), (float) 0.02f, (float) 0.4f, "0.000", false), TypeConverter(typeof(FloatTypeConverter))]
+        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingWtInertiaName", ""), Localizable(true), Step(0.01f, 0.001f), ReadOnly(false), Browsable(true), DefaultValue(0.02831f), Validation(typeof(float), 0.02f, 0.4f, "0.000", false), TypeConverter(typeof(FloatTypeConverter))]
         public float WtInertia
         {
             get
@@ -358,7 +358,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// <summary>
         /// The wind turbine gear ratio is bounded from 0.5 to 2 and defaults to 1.
         /// </summary>
-        [DefaultValue((float) 1f), Validation(typeof(float), (float) 0.5f, (float) 2f, "0.0", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingWtGearRatioName", ""), ReadOnly(false), Step(0.1f, 0.01f), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), Localizable(true)]
+        [DefaultValue(1f), Validation(typeof(float), 0.5f, 2f, "0.0", false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingWtGearRatioName", ""), ReadOnly(false), Step(0.1f, 0.01f), Browsable(true), TypeConverter(typeof(FloatTypeConverter)), Localizable(true)]
         public float WtGearRatio
         {
             get
@@ -403,7 +403,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// <summary>
         /// The upper vane speed is limited to 0 to 100 and defaults to 10.
         /// </summary>
-        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingHtVaneSpeedMaxName", ""), DefaultValue((float) 10f), Validation(typeof(float), (float) 0f, (float) 100f, "0.0", false), Browsable(true), ReadOnly(false), Localizable(true), TypeConverter(typeof(FloatTypeConverter)), Step(1f, 0.1f)]
+        [Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingHtVaneSpeedMaxName", ""), DefaultValue(10f), Validation(typeof(float), 0f, 100f, "0.0", false), Browsable(true), ReadOnly(false), Localizable(true), TypeConverter(typeof(FloatTypeConverter)), Step(1f, 0.1f)]
         public float HtVaneSpeedMax
         {
             get
@@ -420,7 +420,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// Hydraulic turbine inertia uses the same 0.005 to 1 bounds as MlInertia, but its default
         /// is 0.3 rather than 0.01.
         /// </summary>
-        [Browsable(true), Step(0.005f, 0.01f), Localizable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingHtInertiaName", ""), Validation(typeof(float), (float) 0.005f, (float) 1f, "0.000", false), TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 0.3f)]
+        [Browsable(true), Step(0.005f, 0.01f), Localizable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingHtInertiaName", ""), Validation(typeof(float), 0.005f, 1f, "0.000", false), TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.3f)]
         public float HtInertia
         {
             get
@@ -433,7 +433,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
         }
 
-        [ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiMassName", ""), Browsable(true), Step(1f, 5f), Localizable(true), Validation(typeof(float), (float) 20f, (float) 150f, "0", false), DefaultValue((float) 90f)]
+        [ReadOnly(false), TypeConverter(typeof(FloatTypeConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiMassName", ""), Browsable(true), Step(1f, 5f), Localizable(true), Validation(typeof(float), 20f, 150f, "0", false), DefaultValue(90f)]
         public float BiMass
         {
             get
@@ -449,7 +449,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// <summary>
         /// Wheel diameter is held between 100 and 1000 and defaults to 700.
         /// </summary>
-        [DefaultValue((float) 700f), Step(1f, 10f), Validation(typeof(float), (float) 100f, (float) 1000f, "0", false), TypeConverter(typeof(FloatTypeConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiWheelDiamName", ""), Localizable(true), ReadOnly(false), Browsable(true)]
+        [DefaultValue(700f), Step(1f, 10f), Validation(typeof(float), 100f, 1000f, "0", false), TypeConverter(typeof(FloatTypeConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiWheelDiamName", ""), Localizable(true), ReadOnly(false), Browsable(true)]
         public float BiWheelDiam
         {
             get
@@ -466,7 +466,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// The rolling coefficient is shown with three decimals, so the smallest allowed value,
         /// 0.001, still displays as a non-zero number.
         /// </summary>
-        [Localizable(true), Browsable(true), Step(0.001f, 0.002f), Validation(typeof(float), (float) 0.001f, (float) 0.05f, "0.000", false), DefaultValue((float) 0.01f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiCoeffRollName", ""), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter))]
+        [Localizable(true), Browsable(true), Step(0.001f, 0.002f), Validation(typeof(float), 0.001f, 0.05f, "0.000", false), DefaultValue(0.01f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiCoeffRollName", ""), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter))]
         public float BiCoeffRoll
         {
             get
@@ -479,7 +479,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
         }
 
-        [Browsable(true), Localizable(true), Step(1f, 5f), ReadOnly(false), DefaultValue((float) 18f), Validation(typeof(float), (float) 1f, (float) 100f, "0", false), TypeConverter(typeof(FloatTypeConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiGearRatioName", "")]
+        [Browsable(true), Localizable(true), Step(1f, 5f), ReadOnly(false), DefaultValue(18f), Validation(typeof(float), 1f, 100f, "0", false), TypeConverter(typeof(FloatTypeConverter)), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiGearRatioName", "")]
         public float BiGearRatio
         {
             get
@@ -492,7 +492,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
         }
 
-        [ReadOnly(false), Localizable(true), Browsable(true), Step(0.01f, 0.1f), DefaultValue((float) 0.5f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiAreaName", ""), TypeConverter(typeof(FloatTypeConverter)), Validation(typeof(float), (float) 0.1f, (float) 2f, "0.00", false)]
+        [ReadOnly(false), Localizable(true), Browsable(true), Step(0.01f, 0.1f), DefaultValue(0.5f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiAreaName", ""), TypeConverter(typeof(FloatTypeConverter)), Validation(typeof(float), 0.1f, 2f, "0.00", false)]
         public float BiArea
         {
             get
@@ -505,7 +505,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
         }
 
-        [Localizable(true), Browsable(true), ReadOnly(false), Step(0.01f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiDragName", ""), TypeConverter(typeof(FloatTypeConverter)), Validation(typeof(float), (float) 0.1f, (float) 2f, "0.00", false), DefaultValue((float) 0.88f)]
+        [Localizable(true), Browsable(true), ReadOnly(false), Step(0.01f, 0.1f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiDragName", ""), TypeConverter(typeof(FloatTypeConverter)), Validation(typeof(float), 0.1f, 2f, "0.00", false), DefaultValue(0.88f)]
         public float BiDrag
         {
             get
@@ -522,7 +522,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// The bicycle air density is narrower than the wind turbine's, at 1.12 to 1.44. Both
         /// default to 1.225.
         /// </summary>
-        [Localizable(true), Browsable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiAirDensityName", ""), TypeConverter(typeof(FloatTypeConverter)), Step(0.001f, 0.01f), Validation(typeof(float), (float) 1.12f, (float) 1.44f, "0.000", false), DefaultValue((float) 1.225f)]
+        [Localizable(true), Browsable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiAirDensityName", ""), TypeConverter(typeof(FloatTypeConverter)), Step(0.001f, 0.01f), Validation(typeof(float), 1.12f, 1.44f, "0.000", false), DefaultValue(1.225f)]
         public float BiAirDensity
         {
             get
@@ -539,7 +539,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// Wind speed for the bicycle is signed and symmetric, from -30 to 30, so either sign may
         /// be entered.
         /// </summary>
-        [Step(0.1f, 0.1f), DefaultValue((float) 0f), Localizable(true), Browsable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiWindSpeedName", ""), Validation(typeof(float), (float) -30f, (float) 30f, "0.0", false), TypeConverter(typeof(FloatTypeConverter))]
+        [Step(0.1f, 0.1f), DefaultValue(0f), Localizable(true), Browsable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiWindSpeedName", ""), Validation(typeof(float), -30f, 30f, "0.0", false), TypeConverter(typeof(FloatTypeConverter))]
         public float BiWindSpeed
         {
             get
@@ -556,7 +556,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// Road grade is signed, from -30 to 30, and shown as a whole number, so fractional grades
         /// are displayed rounded.
         /// </summary>
-        [Browsable(true), Localizable(true), Step(1f, 5f), DefaultValue((float) 0f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiRoadGradeName", ""), Validation(typeof(float), (float) -30f, (float) 30f, "0", false), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter))]
+        [Browsable(true), Localizable(true), Step(1f, 5f), DefaultValue(0f), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiRoadGradeName", ""), Validation(typeof(float), -30f, 30f, "0", false), ReadOnly(false), TypeConverter(typeof(FloatTypeConverter))]
         public float BiRoadGrade
         {
             get
@@ -572,7 +572,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// <summary>
         /// Rider power may be 0, the lower bound, and defaults to 150.
         /// </summary>
-        [TypeConverter(typeof(FloatTypeConverter)), DefaultValue((float) 150f), Browsable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiPowerRiderName", ""), Localizable(true), Validation(typeof(float), (float) 0f, (float) 1000f, "0", false), Step(1f, 10f)]
+        [TypeConverter(typeof(FloatTypeConverter)), DefaultValue(150f), Browsable(true), ReadOnly(false), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingBiPowerRiderName", ""), Localizable(true), Validation(typeof(float), 0f, 1000f, "0", false), Step(1f, 10f)]
         public float BiPowerRider
         {
             get

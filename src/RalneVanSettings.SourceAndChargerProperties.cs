@@ -12,16 +12,15 @@ namespace RaltaLia.Instruments.RalneVan
         #region Fixed Element Power Source Properties
 
         /// <summary>
-        /// The (object)10f and (object)0.0f casts keep these values as float rather than double.
-        /// The step and default then have the same type as the property, which the DefaultValue
-        /// comparison relies on.
+        /// The f suffixes keep the step and default values as float rather than double, so they
+        /// have the same type as the property, which the DefaultValue comparison relies on.
         /// </summary>
-        [Step((object)10f, (object)1f),
+        [Step(10f, 1f),
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingAC50SourceVoltageName", ""),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.0f),
         Validation(typeof(float), 0.0f, 140f, "0.00", false)]
         public float ACSource50HzVoltage
         {
@@ -38,12 +37,12 @@ namespace RaltaLia.Instruments.RalneVan
         /// The 60 Hz source has the same 0 to 140 range and default of 0 as the 50 Hz source. The
         /// two are stored separately and both can be set at once.
         /// </summary>
-        [Step((object)10f, (object)1f),
+        [Step(10f, 1f),
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingAC60SourceVoltageName", ""),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.0f),
         Validation(typeof(float), 0.0f, 140f, "0.00", false)]
         public float ACSource60HzVoltage
         {
@@ -132,12 +131,12 @@ namespace RaltaLia.Instruments.RalneVan
         /// The torque setpoint is limited to 0 to 3 with two decimals. The step pair is 0.1 and
         /// 0.01, which is finer than the speed steps.
         /// </summary>
-        [Step((object)0.1f, (object)0.01f),
+        [Step(0.1f, 0.01f),
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTqTorqueName", ""),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.0f),
         Validation(typeof(float), 0.0f, 3f, "0.00", false)]
         public float TqTorque2Quad
         {
@@ -160,12 +159,12 @@ namespace RaltaLia.Instruments.RalneVan
         /// side, so keep the two ranges mirrored if either is changed. The "0" format shows whole
         /// units only.
         /// </summary>
-        [Step((object)10f, (object)1f),
+        [Step(10f, 1f),
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.0f),
         Validation(typeof(float), 0.0f, 2500f, "0", false)]
         public float SpPrimeMoverCW
         {
@@ -186,12 +185,12 @@ namespace RaltaLia.Instruments.RalneVan
         /// SettingSpSpeedName, as the CW setting, so both rows show the same label and only the
         /// property name tells them apart.
         /// </summary>
-        [Step((object)10f, (object)1f),
+        [Step(10f, 1f),
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpSpeedName", ""),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.0f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.0f),
         Validation(typeof(float), -2500f, 0.0f, "0", false)]
         public float SpPrimeMoverCCW
         {
@@ -215,12 +214,12 @@ namespace RaltaLia.Instruments.RalneVan
         /// This default of 13.8 matches FlaFloatVoltage, but the two are separate fields. Editing
         /// one leaves the other unchanged.
         /// </summary>
-        [Step((object)10f, (object)1f),
+        [Step(10f, 1f),
         Browsable(true),
         Localizable(true),
         ReadOnly(false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFloFloatVoltageName", ""),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)13.8f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(13.8f),
         Validation(typeof(float), 0.0f, 150f, "0.0", false)]
         public float FloFloatVoltage
         {
@@ -242,8 +241,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The maximum current uses a coarse step of 1 within a 0 to 5 range, so one coarse step
         /// covers a fifth of the span.
         /// </summary>
-        [Step((object)1f, (object)0.1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.92f),
+        [Step(1f, 0.1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.92f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFlaMaxCurrentName", ""),
         Browsable(true),
@@ -264,8 +263,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The default gassing voltage of 14.4 sits above the default float voltage of 13.8.
         /// Nothing in this class enforces that order, since each setter stores its value unchecked.
         /// </summary>
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)14.4f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(14.4f),
         Validation(typeof(float), 0.0f, 150f, "0.0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFlaGassingVoltageName", ""),
         Browsable(true),
@@ -282,8 +281,8 @@ namespace RaltaLia.Instruments.RalneVan
                 flaGassingVoltage = value;
             }
         }
-        [Step((object)0.1f, (object)0.01f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.23f),
+        [Step(0.1f, 0.01f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.23f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFlaCCurrentName", ""),
         Browsable(true),
@@ -300,8 +299,8 @@ namespace RaltaLia.Instruments.RalneVan
                 flaCCurrent = value;
             }
         }
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)13.8f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(13.8f),
         Validation(typeof(float), 0.0f, 150f, "0.0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingFlaFloatVoltageName", ""),
         Browsable(true),
@@ -328,8 +327,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The constant-voltage current shares the 0 to 5 range and "0.00" format of the other
         /// charge currents.
         /// </summary>
-        [Step((object)1f, (object)0.1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.1f),
+        [Step(1f, 0.1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingCvCurrentName", ""),
         Browsable(true),
@@ -346,8 +345,8 @@ namespace RaltaLia.Instruments.RalneVan
                 cvCurrent = value;
             }
         }
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)14.5f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(14.5f),
         Validation(typeof(float), 0.0f, 150f, "0.0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingCvCutOffVoltageName", ""),
         Browsable(true),
@@ -369,8 +368,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// a default of 50 is repeated in CvTco, TcTco, DVTco, DTTco and TscTco. Changing the limit
         /// means editing all five.
         /// </summary>
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(50f),
         Validation(typeof(float), 20f, 60f, "0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingCvTCOName", ""),
         Browsable(true),
@@ -387,8 +386,8 @@ namespace RaltaLia.Instruments.RalneVan
                 cvTco = value;
             }
         }
-        [Step((object)1f, (object)0.1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.2f),
+        [Step(1f, 0.1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.2f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTcCurrentName", ""),
         Browsable(true),
@@ -408,8 +407,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// <summary>
         /// The time limit range is 0 to 100 with one decimal shown. A value of 0 is within range.
         /// </summary>
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)15f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(15f),
         Validation(typeof(float), 0.0f, 100f, "0.0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTcTimeLimitName", ""),
         Browsable(true),
@@ -426,8 +425,8 @@ namespace RaltaLia.Instruments.RalneVan
                 tcTimeLimit = value;
             }
         }
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(50f),
         Validation(typeof(float), 20f, 60f, "0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTcTCOName", ""),
         Browsable(true),
@@ -448,8 +447,8 @@ namespace RaltaLia.Instruments.RalneVan
 
         #region Battery Profile, Diesel-Truck Starter Profile Control Properties
 
-        [Step((object)1f, (object)0.1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)1f),
+        [Step(1f, 0.1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDVCurrentName", ""),
         Browsable(true),
@@ -470,8 +469,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The default of 0.065 carries three decimals, but the "0.00" format shows only two. The
         /// stored value is more precise than what the editor displays.
         /// </summary>
-        [Step((object)1f, (object)0.1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.065f),
+        [Step(1f, 0.1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.065f),
         Validation(typeof(float), 0.0f, 10f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDVDVName", ""),
         Browsable(true),
@@ -488,8 +487,8 @@ namespace RaltaLia.Instruments.RalneVan
                 dVdV = value;
             }
         }
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(50f),
         Validation(typeof(float), 20f, 60f, "0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDVTCOName", ""),
         Browsable(true),
@@ -506,8 +505,8 @@ namespace RaltaLia.Instruments.RalneVan
                 dVTco = value;
             }
         }
-        [Step((object)1f, (object)0.1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)1f),
+        [Step(1f, 0.1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDTCurrentName", ""),
         Browsable(true),
@@ -524,8 +523,8 @@ namespace RaltaLia.Instruments.RalneVan
                 dTCurrent = value;
             }
         }
-        [Step((object)1f, (object)0.1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.85f),
+        [Step(1f, 0.1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.85f),
         Validation(typeof(float), 0.0f, 10f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDTdTdtName", ""),
         Browsable(true),
@@ -542,8 +541,8 @@ namespace RaltaLia.Instruments.RalneVan
                 dTdTdt = value;
             }
         }
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(50f),
         Validation(typeof(float), 20f, 60f, "0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDTTCOName", ""),
         Browsable(true),
@@ -560,8 +559,8 @@ namespace RaltaLia.Instruments.RalneVan
                 dTTco = value;
             }
         }
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)50f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(50f),
         Validation(typeof(float), 20f, 60f, "0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscTCOName", ""),
         Browsable(true),
@@ -586,8 +585,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The step-1 current uses the finer 0.1 and 0.01 steps. The DV and DT currents use 1 and
         /// 0.1 over the same 0 to 5 range.
         /// </summary>
-        [Step((object)0.1f, (object)0.01f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)1f),
+        [Step(0.1f, 0.01f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep1CurrentName", ""),
         Browsable(true),
@@ -604,8 +603,8 @@ namespace RaltaLia.Instruments.RalneVan
                 tscStep1Current = value;
             }
         }
-        [Step((object)1f, (object)0.1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.85f),
+        [Step(1f, 0.1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.85f),
         Validation(typeof(float), 0.0f, 10f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep1dTdtName", ""),
         Browsable(true),
@@ -622,8 +621,8 @@ namespace RaltaLia.Instruments.RalneVan
                 tscStep1dTdt = value;
             }
         }
-        [Step((object)0.1f, (object)0.01f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.2f),
+        [Step(0.1f, 0.01f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.2f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep2CurrentName", ""),
         Browsable(true),
@@ -644,8 +643,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The second-step duration shares the 0 to 100 range of TcTimeLimit but shows whole
         /// numbers only.
         /// </summary>
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)30f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(30f),
         Validation(typeof(float), 0.0f, 100f, "0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep2DurationName", ""),
         Browsable(true),
@@ -666,8 +665,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The default of 0.06 is below the 0.1 coarse step. Stepping down once by the coarse step
         /// from the default would go past the 0 lower bound.
         /// </summary>
-        [Step((object)0.1f, (object)0.01f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)0.06f),
+        [Step(0.1f, 0.01f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(0.06f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingTscStep3CurrentName", ""),
         Browsable(true),
@@ -688,8 +687,8 @@ namespace RaltaLia.Instruments.RalneVan
 
         #region Battery Profile, Discharge Control Properties
 
-        [Step((object)1f, (object)0.1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)1f),
+        [Step(1f, 0.1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(1f),
         Validation(typeof(float), 0.0f, 5f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDisCurrentName", ""),
         Browsable(true),
@@ -710,8 +709,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The duration range of 0 to 2000 is much wider than the other battery time settings,
         /// which stop at 100.
         /// </summary>
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)60f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(60f),
         Validation(typeof(float), 0.0f, 2000f, "0.0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDisDurationName", ""),
         Browsable(true),
@@ -732,8 +731,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The default cut-off of 9.8 is far below the 0 to 150 range ceiling. Only the lower bound
         /// of 0 keeps a cut-off from going negative.
         /// </summary>
-        [Step((object)10f, (object)1f),
-        TypeConverter(typeof(FloatTypeConverter)), DefaultValue((object)9.8f),
+        [Step(10f, 1f),
+        TypeConverter(typeof(FloatTypeConverter)), DefaultValue(9.8f),
         Validation(typeof(float), 0.0f, 150f, "0.00", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingDisCutOffVoltageName", ""),
         Browsable(true),
@@ -761,8 +760,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// type and value. A float default on an int property would never match, so the value would
         /// always look changed.
         /// </summary>
-        [Step((object)10, (object)1),
-        TypeConverter(typeof(IntTypeConverter)), DefaultValue((object)1000),
+        [Step(10, 1),
+        TypeConverter(typeof(IntTypeConverter)), DefaultValue(1000),
         Validation(typeof(int), 0, 1000, "0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpeIrradianceName", ""),
         Browsable(true),
@@ -783,8 +782,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// The series count is limited to 1 to 7 and the parallel count to 5 to 45. At the defaults
         /// the array is 6 × 30 = 180 modules. The range spans 1 × 5 = 5 modules up to 7 × 45 = 315.
         /// </summary>
-        [Step((object)5, (object)1),
-        TypeConverter(typeof(IntTypeConverter)), DefaultValue((object)6),
+        [Step(5, 1),
+        TypeConverter(typeof(IntTypeConverter)), DefaultValue(6),
         Validation(typeof(int), 1, 7, "0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpeNbrInSeriesName", ""),
         Browsable(true),
@@ -804,8 +803,8 @@ namespace RaltaLia.Instruments.RalneVan
         /// <summary>
         /// The lower bound is 5, not 0, so the array always has at least five parallel strings.
         /// </summary>
-        [Step((object)5, (object)1),
-        TypeConverter(typeof(IntTypeConverter)), DefaultValue((object)30),
+        [Step(5, 1),
+        TypeConverter(typeof(IntTypeConverter)), DefaultValue(30),
         Validation(typeof(int), 5, 45, "0", false),
         Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingSpeNbrInParallelName", ""),
         Browsable(true),

@@ -606,7 +606,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// This is the only property marked Localizable(false). Its default is the enum member with
         /// numeric value 1, not the zero member used by the other enum settings.
         /// </summary>
-        [ReadOnly(false), DefaultValue((PulleyRatio) 1), Localizable(false), TypeConverter(typeof(EnumerationConverter)), Browsable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingPulleyRatioName", "")]
+        [ReadOnly(false), DefaultValue(PulleyRatio.Ratio5to11), Localizable(false), TypeConverter(typeof(EnumerationConverter)), Browsable(true), Translation("RaltaLia.Instruments.RalneVan.Resources.Translation.Strings", CategorySettingsOrder, "CategorySettings", "SettingPulleyRatioName", "")]
         public PulleyRatio PRatio
         {
             get

@@ -47,32 +47,32 @@ namespace RaltaLia.Instruments.RalneVan {
         /// lead, NiMH, discharger, solar panel. It also puts the hardware into source mode.
         /// </summary>
         public void SelectPowerSupply() {
-            int temp = 0;
+            int allowedCount = 0;
 
             if (packages.BasePackActive) {
-                temp += Module8960Packages.BasePackPowerSupply.Length;
+                allowedCount += Module8960Packages.BasePackPowerSupply.Length;
             }
             if (packages.FastLeadActive) {
-                temp += Module8960Packages.FastLeadPack.Length;
+                allowedCount += Module8960Packages.FastLeadPack.Length;
             }
             if (packages.NiMHActive) {
-                temp += Module8960Packages.NiMhPack.Length;
+                allowedCount += Module8960Packages.NiMhPack.Length;
             }
             if (packages.DischargerActive) {
-                temp += Module8960Packages.DischargerPack.Length;
+                allowedCount += Module8960Packages.DischargerPack.Length;
             }
             if (packages.SolarPanelActive) {
-                temp += Module8960Packages.SolarPanelPack.Length;
+                allowedCount += Module8960Packages.SolarPanelPack.Length;
             }
 
             // If no source package is active, the base power-supply list is still offered but its
             // selector is hidden, and the other settings are masked.
-            manualOnly = (temp == 0);
+            manualOnly = (allowedCount == 0);
 
             if (manualOnly) {
-                // temp is 0 at this point, so the array is sized exactly to the base list.
-                temp += Module8960Packages.BasePackPowerSupply.Length;
-                this["PSType"].AllowedEnumValues = new Object[temp];
+                // allowedCount is 0 at this point, so the array is sized exactly to the base list.
+                allowedCount += Module8960Packages.BasePackPowerSupply.Length;
+                this["PSType"].AllowedEnumValues = new Object[allowedCount];
                 Module8960Packages.BasePackPowerSupply.CopyTo(this["PSType"].AllowedEnumValues, 0);
                 this["PSType"].Visible = false;
                 this["LdType"].Visible = false;
@@ -83,10 +83,10 @@ namespace RaltaLia.Instruments.RalneVan {
 
                 MaskSettings();
             } else {
-                // temp is the total length of the active packs. The copies below must follow the
+                // allowedCount is the total length of the active packs. The copies below must follow the
                 // same pack order and conditions as the count above, or CopyTo will overrun or
                 // leave null entries.
-                this["PSType"].AllowedEnumValues = new Object[temp];
+                this["PSType"].AllowedEnumValues = new Object[allowedCount];
                 int index = 0;
                 if (packages.BasePackActive) {
                     Module8960Packages.BasePackPowerSupply.CopyTo(this["PSType"].AllowedEnumValues, index);
@@ -124,25 +124,25 @@ namespace RaltaLia.Instruments.RalneVan {
         /// turbines, bicycle. It also puts the hardware into load mode.
         /// </summary>
         public void SelectLoad() {
-            int temp = 0;
+            int allowedCount = 0;
 
             if (packages.BasePackActive) {
-                temp += Module8960Packages.BasePackDynamometer.Length;
+                allowedCount += Module8960Packages.BasePackDynamometer.Length;
             }
             if (packages.TurbinesActive) {
-                temp += Module8960Packages.TurbinesPack.Length;
+                allowedCount += Module8960Packages.TurbinesPack.Length;
             }
             if (packages.BicycleActive) {
-                temp += Module8960Packages.BicyclePack.Length;
+                allowedCount += Module8960Packages.BicyclePack.Length;
             }
 
             // If no load package is active, the base dynamometer list is used and hidden, the same
             // way the power-supply case works.
-            manualOnly = (temp == 0);
+            manualOnly = (allowedCount == 0);
 
             if (manualOnly) {
-                temp += Module8960Packages.BasePackDynamometer.Length;
-                this["LdType"].AllowedEnumValues = new Object[temp];
+                allowedCount += Module8960Packages.BasePackDynamometer.Length;
+                this["LdType"].AllowedEnumValues = new Object[allowedCount];
                 Module8960Packages.BasePackDynamometer.CopyTo(this["LdType"].AllowedEnumValues, 0);
                 this["LdType"].Visible = false;
                 this["PSType"].Visible = false;
@@ -153,7 +153,7 @@ namespace RaltaLia.Instruments.RalneVan {
             } else {
                 // The array is sized from the same conditions that fill it below, so their order
                 // and tests must stay matched.
-                this["LdType"].AllowedEnumValues = new Object[temp];
+                this["LdType"].AllowedEnumValues = new Object[allowedCount];
                 int index = 0;
                 if (packages.BasePackActive) {
                     Module8960Packages.BasePackDynamometer.CopyTo(this["LdType"].AllowedEnumValues, index);

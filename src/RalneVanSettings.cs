@@ -462,7 +462,7 @@ namespace RaltaLia.Instruments.RalneVan
             set
             {
                 // An empty allowed list skips all checks and goes straight to OpenCct.
-                if (((object[])(this["LdType"].AllowedEnumValues)).GetLength(0) > 0)
+                if (this["LdType"].AllowedEnumValues.GetLength(0) > 0)
                 {
                     // The value is stored before it is checked, so ldType briefly holds a value
                     // that may not be allowed.
@@ -479,10 +479,10 @@ namespace RaltaLia.Instruments.RalneVan
                     //Check if the there is a mismatch between ldType value and allowed values 
                     //for example when the category is change, the value of
                     //ldType is not allway avaiable in the allowed values
-                    for (int i = 0; i < ((object[])(this["LdType"].AllowedEnumValues)).GetLength(0); i++)
+                    for (int i = 0; i < this["LdType"].AllowedEnumValues.GetLength(0); i++)
                     {
                         //Mark the value as found
-                        if (ldType == (LoadType)((object[])(this["LdType"].AllowedEnumValues))[i])
+                        if (ldType == (LoadType)this["LdType"].AllowedEnumValues[i])
                         {
                             // Membership is all that matters; where the match sits in the list is
                             // not used.

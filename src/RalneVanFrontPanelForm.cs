@@ -18,7 +18,7 @@ namespace RaltaLia.Instruments.RalneVan
         {
             InitializeComponent();
 
-            settings = ((RalneVanModuleForm)((LVApp)RalneVan.GetApp()).MainForm).Settings8960;
+            settings = ((RalneVanModuleForm)RalneVan.GetApp().MainForm).Settings8960;
             SelectImageFromLdType();
 
             // LdType, VaneCtrl and PSType changes swap the picture. The handlers stay attached for
@@ -37,7 +37,7 @@ namespace RaltaLia.Instruments.RalneVan
 
         public override void OnTranslate(Object paramSender, EventArgs paramEvent)
 		{
-            RalneVanSettings settings8960Ctrl = ((RalneVanModuleForm) ((LVApp)RalneVan.GetApp()).MainForm).Settings8960;
+            RalneVanSettings settings8960Ctrl = ((RalneVanModuleForm) RalneVan.GetApp().MainForm).Settings8960;
 			
 			LVThreadSafe.SetPropertyFromResKey(this, typeof(RaltaLia.Instruments.RalneVan.Resources.Translation.Strings), "FormFrontPanel", "Text", null);
 			SelectImageFromLdType();

@@ -28,7 +28,7 @@ using RaltaLia.AcqInterfaces;
 
 namespace RaltaLia.Instruments.RalneVan
 {
-	#region LVModuleForm
+	#region RalneVanModuleForm
 
 	/// <summary>
 	/// Formular for the RaltaLia DAC EMS 8960 Module
@@ -134,7 +134,7 @@ namespace RaltaLia.Instruments.RalneVan
 			InitializeComponent();
 
             // Add the LanguagePropertyProvider into the Hashtable
-            ((Hashtable)LVLanguage.LanguagePropertyProviderHashtable).Add(this, languageProvider);
+            LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 
 			// creates the setting
 			this.settings =  new RalneVanSettings();
@@ -144,9 +144,9 @@ namespace RaltaLia.Instruments.RalneVan
 			this.settingsPanel.DockAreas= DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight | DockAreas.DockTop | DockAreas.DockBottom;
 
 			// Add the SettingsChanged event to the different settings 
-			( (RalneVanSettings)settings )[ "OpStatus" ].SettingsChanged += new SettingsHandler(OnSettingsChanged);
-			( (RalneVanSettings)settings )[ "PSType" ].SettingsChanged += new SettingsHandler(OnSettingsChanged);
-			( (RalneVanSettings)settings )[ "LdType" ].SettingsChanged += new SettingsHandler(OnSettingsChanged);
+			settings[ "OpStatus" ].SettingsChanged += new SettingsHandler(OnSettingsChanged);
+			settings[ "PSType" ].SettingsChanged += new SettingsHandler(OnSettingsChanged);
+			settings[ "LdType" ].SettingsChanged += new SettingsHandler(OnSettingsChanged);
 
 			// Activate the events on the MenuItems
 			this.mainMenu.EnableItemEvents();
@@ -194,7 +194,7 @@ namespace RaltaLia.Instruments.RalneVan
 			LVThreadSafe.SetPropertyFromResKey(this, resourceType, "Form8960Ctrl","Text");
 
 			// Update the help of the settings
-			( (RalneVanSettings)settings ).UpdateHelp();
+			settings.UpdateHelp();
 		}
 
 
@@ -271,7 +271,7 @@ namespace RaltaLia.Instruments.RalneVan
 
         public void Reconnect8960()
         {
-            ((RalneVanSettings)settings)["OpStatus"].Value = StartStopStatus.Stop;
+            settings["OpStatus"].Value = StartStopStatus.Stop;
         }
 
         public void AvailablePackages(Int32[] packages9063, Int32 packages8960)
@@ -427,13 +427,13 @@ namespace RaltaLia.Instruments.RalneVan
                 // at once and go to its Fault state, instead of waiting out a 7 s or 3 min step.
                 timerFriction.Interval = 10;
                 this.ViewStop();
-                ((RalneVanSettings)settings)["OpStatus"].ReadOnly = true;
+                settings["OpStatus"].ReadOnly = true;
                 MessageBox.Show(this, Strings.MessageFault, Strings.Name8960, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else if (((int)data[5] == 0) && ((int)data[5] != oldFault))
             {
                 fault = false;
-                ((RalneVanSettings)settings)["OpStatus"].ReadOnly = false;
+                settings["OpStatus"].ReadOnly = false;
             }
             // Remember the code so the next sample is compared against it. The first nonzero
             // sample after startup counts as a new fault, because oldFault starts at 0.
@@ -441,18 +441,18 @@ namespace RaltaLia.Instruments.RalneVan
 
             // Resync the view when the hardware switch moved, or when the settings disagree with
             // the hardware, for example after startup or after settings were reloaded.
-            if ((loadSwitch != lastLoadSwitch) || (loadSwitch != ((RalneVanSettings)settings).LoadSwitch))
+            if ((loadSwitch != lastLoadSwitch) || (loadSwitch != settings.LoadSwitch))
             {
                 lastLoadSwitch = loadSwitch;
                 if (loadSwitch)
                 {
-                    ((RalneVanSettings)settings).SelectLoad();
+                    settings.SelectLoad();
                     meterPanel.SelectLoad();
                     diagramPanel.UpdateDiagram();
                 }
                 else
                 {
-                    ((RalneVanSettings)settings).SelectPowerSupply();
+                    settings.SelectPowerSupply();
                     meterPanel.SelectPowerSupply();
                     diagramPanel.UpdateDiagram(); 
                 }
@@ -471,9 +471,9 @@ namespace RaltaLia.Instruments.RalneVan
 
             // Discharger progress is checked only in power-supply mode with the discharger option
             // selected.
-            if (!loadSwitch && (LoadType)((RalneVanSettings)settings)["PSType"].Value == LoadType.DischargerOption)
+            if (!loadSwitch && (LoadType)settings["PSType"].Value == LoadType.DischargerOption)
             {
-                ((RalneVanSettings)settings).CheckDischargerState();
+                settings.CheckDischargerState();
             }
         }
 
@@ -523,7 +523,7 @@ namespace RaltaLia.Instruments.RalneVan
                 }
                 else
                 {
-                    if ((StartStopStatus)((RalneVanSettings)settings)["OpStatus"].Value == StartStopStatus.Start)
+                    if ((StartStopStatus)settings["OpStatus"].Value == StartStopStatus.Start)
                     {
                         string strStep = Strings.Step + " ";
                         string strStopParam = Strings.StopParameter + " ";
@@ -531,7 +531,7 @@ namespace RaltaLia.Instruments.RalneVan
                         string strStepValue = "";
                         string strStopParamValue = "";
 
-                        LoadType loadType = (LoadType)((RalneVanSettings)settings)["PSType"].Value;
+                        LoadType loadType = (LoadType)settings["PSType"].Value;
                         switch (loadType)
                         {
                             case LoadType.DischargerOption:
@@ -539,7 +539,7 @@ namespace RaltaLia.Instruments.RalneVan
                                 // the total and split into minutes and seconds. For example, a
                                 // total of 10 min is 600 s; with 135 s remaining the label shows 7
                                 // min. 45 sec.
-                                int totalTime = System.Convert.ToInt32((float)((RalneVanSettings)settings)["DisDuration"].Value * 60);
+                                int totalTime = System.Convert.ToInt32((float)settings["DisDuration"].Value * 60);
                                 int remainingTime = System.Convert.ToInt32(this.moduleEms.Get8960DischargerDuration());
                                 int time = totalTime - remainingTime;
                                 int min = time / 60;

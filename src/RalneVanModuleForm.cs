@@ -210,22 +210,22 @@ namespace RaltaLia.Instruments.RalneVan
 		#endregion
 
         /// <summary>
-        /// The flags decide how the panels convert values. wasElectrical becomes false when the old
+        /// The flags decide how the panels convert values. unitSwitch becomes false when the old
         /// and new unit systems are both in {Imperial, Others} or both in {NorthAmerica, Europe}.
-        /// nowElectrical becomes false when both are in {Imperial, NorthAmerica} or both are in
+        /// powerUnitsChanged becomes false when both are in {Imperial, NorthAmerica} or both are in
         /// {Others, Europe}. The comparison must run before this.units is overwritten.
         /// </summary>
         public void UnitsChanged(int unitsType)
         {
 
-            bool wasElectrical = true;
-            bool nowElectrical = true;
+            bool unitSwitch = true;
+            bool powerUnitsChanged = true;
 
             if ((this.units == (int)LVEmsGlobal.UnitsEnum.Imperial) || (this.units == (int)LVEmsGlobal.UnitsEnum.Others))
             {
                 if ((unitsType == (int)LVEmsGlobal.UnitsEnum.Imperial) || (unitsType == (int)LVEmsGlobal.UnitsEnum.Others))
                 {
-                    wasElectrical = false;
+                    unitSwitch = false;
                 }
             }
 
@@ -233,7 +233,7 @@ namespace RaltaLia.Instruments.RalneVan
             {
                 if ((unitsType == (int)LVEmsGlobal.UnitsEnum.NorthAmerica) || (unitsType == (int)LVEmsGlobal.UnitsEnum.Europe))
                 {
-                    wasElectrical = false;
+                    unitSwitch = false;
                 }
             }
 
@@ -241,7 +241,7 @@ namespace RaltaLia.Instruments.RalneVan
             {
                 if ((unitsType == (int)LVEmsGlobal.UnitsEnum.Imperial) || (unitsType == (int)LVEmsGlobal.UnitsEnum.NorthAmerica))
                 {
-                    nowElectrical = false;
+                    powerUnitsChanged = false;
                 }
             }
 
@@ -249,15 +249,15 @@ namespace RaltaLia.Instruments.RalneVan
             {
                 if ((unitsType == (int)LVEmsGlobal.UnitsEnum.Others) || (unitsType == (int)LVEmsGlobal.UnitsEnum.Europe))
                 {
-                    nowElectrical = false;
+                    powerUnitsChanged = false;
                 }
             }
 
             this.units = unitsType;
 
-            this.SettingsPanel.UnitsChanged(unitsType, wasElectrical);
+            this.SettingsPanel.UnitsChanged(unitsType, unitSwitch);
             this.Settings8960.UnitsChanged(unitsType);
-            this.meterPanel.UnitsChanged((LVEmsGlobal.UnitsEnum)units, wasElectrical, nowElectrical);
+            this.meterPanel.UnitsChanged((LVEmsGlobal.UnitsEnum)units, unitSwitch, powerUnitsChanged);
 
             LVThreadSafe.Refresh(this.SettingsPanel);
             this.SettingsPanel.Translate();

@@ -112,12 +112,12 @@ namespace RaltaLia.Instruments.RalneVan
 		private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel;
 		private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanelMeters;
         private MenuItem frictionCompMenu;
-        private MenuItem menuItem2;
+        private MenuItem toolsSeparator;
         private MenuItem defaultFrictionMenu;
-        private MenuItem menuItem4;
+        private MenuItem viewZoomSeparator;
         private MenuItem menuZoomIn;
         private MenuItem menuZoomOut;
-        private MenuItem menuItem5;
+        private MenuItem viewRefreshSeparator;
         private StatusStrip statusStrip;
         private ToolStripStatusLabel toolStripStatusLabelSerialNumber;
         private ToolStripStatusLabel toolStripStatusLabelConnectState;
@@ -906,7 +906,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// A value that cannot be parsed is recorded as 0 and not skipped, so the table always has
         /// one entry for each visible meter.
         /// </summary>
-        private void AddRecord(ref ArrayList data, string text, string obj)
+        private void AddRecord(ref ArrayList data, string text, string valueText)
         {
             string instrument = RalneVan.GetApp().GetType().Name;
             LVRecordData recordData = new LVRecordData();
@@ -914,7 +914,7 @@ namespace RaltaLia.Instruments.RalneVan
 
             try
             {
-                value = Convert.ToSingle(obj);
+                value = Convert.ToSingle(valueText);
             }
             catch
             {
@@ -1315,11 +1315,11 @@ namespace RaltaLia.Instruments.RalneVan
                     // already shown the fault message.
                     if (frictionCompState == FrictionState.Aborted)
                     {
-                        Form usedAsTopLevel4 = new Form();
-                        usedAsTopLevel4.TopMost = true;
-                        MessageBox.Show(usedAsTopLevel4, Strings.FrictionCompAborted, Strings.FrictionComp,
+                        Form usedAsTopLevelOnAbort = new Form();
+                        usedAsTopLevelOnAbort.TopMost = true;
+                        MessageBox.Show(usedAsTopLevelOnAbort, Strings.FrictionCompAborted, Strings.FrictionComp,
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        usedAsTopLevel4.Dispose();
+                        usedAsTopLevelOnAbort.Dispose();
                     }
                     // Else, fault: message displayed by other portions of code
 
@@ -1442,17 +1442,17 @@ namespace RaltaLia.Instruments.RalneVan
 			this.fileCloseMenu = new System.Windows.Forms.MenuItem();
 			this.viewMenu = new System.Windows.Forms.MenuItem();
 			this.settingsMenu = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.viewZoomSeparator = new System.Windows.Forms.MenuItem();
 			this.menuZoomIn = new System.Windows.Forms.MenuItem();
 			this.menuZoomOut = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.viewRefreshSeparator = new System.Windows.Forms.MenuItem();
 			this.viewRefreshMenu = new System.Windows.Forms.MenuItem();
 			this.viewContinuousRefreshMenu = new System.Windows.Forms.MenuItem();
 			this.helpMenu = new System.Windows.Forms.MenuItem();
 			this.contentsMenu = new System.Windows.Forms.MenuItem();
 			this.toolsMenu = new System.Windows.Forms.MenuItem();
 			this.configurationMenu = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.toolsSeparator = new System.Windows.Forms.MenuItem();
 			this.frictionCompMenu = new System.Windows.Forms.MenuItem();
 			this.defaultFrictionMenu = new System.Windows.Forms.MenuItem();
 			this.idProvider = new RaltaLia.Windows.Forms.LVIdPropertyProvider(this.components);
@@ -1487,10 +1487,10 @@ namespace RaltaLia.Instruments.RalneVan
 			this.viewMenu.Index = 1;
 			this.viewMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.settingsMenu,
-				this.menuItem4,
+				this.viewZoomSeparator,
 				this.menuZoomIn,
 				this.menuZoomOut,
-				this.menuItem5,
+				this.viewRefreshSeparator,
 				this.viewRefreshMenu,
 				this.viewContinuousRefreshMenu});
 			this.viewMenu.Text = "&View";
@@ -1501,9 +1501,9 @@ namespace RaltaLia.Instruments.RalneVan
 			this.settingsMenu.Index = 0;
 			this.settingsMenu.Text = "&Settings";
 			this.languageProvider.SetTranslationID(this.settingsMenu, "MenuSettings");
-			// menuItem4
-			this.menuItem4.Index = 1;
-			this.menuItem4.Text = "-";
+			// viewZoomSeparator
+			this.viewZoomSeparator.Index = 1;
+			this.viewZoomSeparator.Text = "-";
 			// menuZoomIn
 			this.idProvider.SetId(this.menuZoomIn, "View.ZoomIn");
 			this.menuZoomIn.Index = 2;
@@ -1516,9 +1516,9 @@ namespace RaltaLia.Instruments.RalneVan
 			this.menuZoomOut.Shortcut = System.Windows.Forms.Shortcut.CtrlDel;
 			this.menuZoomOut.Text = "Zoom-Out";
 			this.languageProvider.SetTranslationID(this.menuZoomOut, "MenuZoomOut");
-			// menuItem5
-			this.menuItem5.Index = 4;
-			this.menuItem5.Text = "-";
+			// viewRefreshSeparator
+			this.viewRefreshSeparator.Index = 4;
+			this.viewRefreshSeparator.Text = "-";
 			// viewRefreshMenu
 			this.idProvider.SetId(this.viewRefreshMenu, "View.Refresh");
 			this.viewRefreshMenu.Index = 5;
@@ -1548,7 +1548,7 @@ namespace RaltaLia.Instruments.RalneVan
 			this.toolsMenu.Index = 2;
 			this.toolsMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.configurationMenu,
-				this.menuItem2,
+				this.toolsSeparator,
 				this.frictionCompMenu,
 				this.defaultFrictionMenu});
 			this.toolsMenu.Text = "&Tools";
@@ -1558,9 +1558,9 @@ namespace RaltaLia.Instruments.RalneVan
 			this.configurationMenu.Index = 0;
 			this.configurationMenu.Text = "&Configuration";
 			this.languageProvider.SetTranslationID(this.configurationMenu, "MenuConfiguration");
-			// menuItem2
-			this.menuItem2.Index = 1;
-			this.menuItem2.Text = "-";
+			// toolsSeparator
+			this.toolsSeparator.Index = 1;
+			this.toolsSeparator.Text = "-";
 			// frictionCompMenu
 			this.idProvider.SetId(this.frictionCompMenu, "Tools.FrictionComp");
 			this.frictionCompMenu.Index = 2;

@@ -458,8 +458,7 @@ namespace RaltaLia.Instruments.RalneVan
                 }
                 // Other modules are told of the new operating mode only after settings, meters and
                 // diagram have all been switched.
-                RalneVan Ctrl8960 = (RalneVan)RalneVan.GetApp(typeof(RalneVan));
-                Ctrl8960.SendOpModeChanged();
+                ((RalneVan)RalneVan.GetApp(typeof(RalneVan))).SendOpModeChanged();
             }
 
             if (gotStopped)
@@ -850,8 +849,7 @@ namespace RaltaLia.Instruments.RalneVan
             // The controller at index 0 is used until SetModule8960Index selects another one.
             LVModule module = RalneVan.GetApp().Module;
 
-            IFactory factory = module.AcqFactory;
-            this.moduleEms = (IEmsDaiController)factory.GetMultiInstanceOf(typeof(IEmsDaiController), this.module8960Index);
+            this.moduleEms = (IEmsDaiController)module.AcqFactory.GetMultiInstanceOf(typeof(IEmsDaiController), this.module8960Index);
 
             this.meterPanel = new RalneVanGraphicPanel();
             this.configuration = new RalneVanConfigurationForm();
@@ -929,15 +927,13 @@ namespace RaltaLia.Instruments.RalneVan
 		{
             LVModule module = RalneVan.GetApp().Module;
 
-            IFactory factory = module.AcqFactory;
-            this.moduleEms = (IEmsDaiController)factory.GetMultiInstanceOf(typeof(IEmsDaiController), this.module8960Index);
+            this.moduleEms = (IEmsDaiController)module.AcqFactory.GetMultiInstanceOf(typeof(IEmsDaiController), this.module8960Index);
 
 			RalneVan.GetApp().SaveState();
 			// Setting Stop goes through OnSettingsChanged, which writes the stop command before
 			// Close8960 runs.
 			this.settings[ "OpStatus" ].Value = StartStopStatus.Stop;
-			IntPtr hwnd = RalneVan.GetApp().GetWndParent();
-			Win32.SetActiveWindow((long)hwnd);
+			Win32.SetActiveWindow((long)RalneVan.GetApp().GetWndParent());
 			Win32.SetFocus((long)RalneVan.GetApp().GetWndParent());
             moduleEms.Close8960();
 
@@ -1059,8 +1055,7 @@ namespace RaltaLia.Instruments.RalneVan
 
             if (!this.settings.LoadSwitch)
             {
-                string value = Strings.MessageFrictionLoadSwitch1 + " " + Strings.MessageFrictionLoadSwitch2;
-                MessageBox.Show(value, Strings.FrictionComp,
+                MessageBox.Show(Strings.MessageFrictionLoadSwitch1 + " " + Strings.MessageFrictionLoadSwitch2, Strings.FrictionComp,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 

@@ -134,7 +134,7 @@ namespace RaltaLia.Instruments.RalneVan
 			InitializeComponent();
 
             // Add the LanguagePropertyProvider into the Hashtable
-            LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
+            ((Hashtable)LVLanguage.LanguagePropertyProviderHashtable).Add(this, languageProvider);
 
 			// creates the setting
 			this.settings =  new RalneVanSettings();

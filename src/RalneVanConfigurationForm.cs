@@ -30,7 +30,7 @@ namespace RaltaLia.Instruments.RalneVan
         public RalneVanConfigurationForm()
         {
             InitializeComponent();
-            ((Hashtable) LVLanguage.LanguagePropertyProviderHashtable).Add(this, this.languageProvider);
+            LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
         }
 
         public ResourceManager GetRessMgr()
@@ -176,8 +176,8 @@ namespace RaltaLia.Instruments.RalneVan
         {
             LVModule module = RalneVan.GetApp().Module;
             IFactory acqFactory = module.AcqFactory;
-            IEmsDaiController multiInstanceOf = (IEmsDaiController) acqFactory.GetMultiInstanceOf(typeof(IEmsDaiController), 0);
-            multiInstanceOf.Set8960LanguageAndUnits((byte) this.languageComboBox.SelectedIndex, (byte) this.unitsComboBox.SelectedIndex, (byte) this.analogOutputNComboBox.SelectedIndex);
+            IEmsDaiController controller = (IEmsDaiController) acqFactory.GetMultiInstanceOf(typeof(IEmsDaiController), 0);
+            controller.Set8960LanguageAndUnits((byte) this.languageComboBox.SelectedIndex, (byte) this.unitsComboBox.SelectedIndex, (byte) this.analogOutputNComboBox.SelectedIndex);
             base.Close();
         }
 
@@ -199,11 +199,11 @@ namespace RaltaLia.Instruments.RalneVan
         {
             LVModule module = RalneVan.GetApp().Module;
             IFactory acqFactory = module.AcqFactory;
-            IEmsDaiController multiInstanceOf = (IEmsDaiController) acqFactory.GetMultiInstanceOf(typeof(IEmsDaiController), 0);
+            IEmsDaiController controller = (IEmsDaiController) acqFactory.GetMultiInstanceOf(typeof(IEmsDaiController), 0);
             byte pLanguage = 0;
             byte pUnits = 0;
             byte pAnalogOut = 0;
-            multiInstanceOf.Get8960LangAndUnits(ref pLanguage, ref pUnits, ref pAnalogOut);
+            controller.Get8960LangAndUnits(ref pLanguage, ref pUnits, ref pAnalogOut);
             try
             {
                 this.languageComboBox.SelectedIndex = pLanguage;

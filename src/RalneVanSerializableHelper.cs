@@ -72,13 +72,13 @@ namespace RaltaLia.Instruments.RalneVan
             // Monitor.Enter sets this to true only once the lock is held. The finally block then
             // never calls Exit on a lock that was not acquired.
             bool lockTaken = false;
-            RalneVanModuleForm mainForm2 = (RalneVanModuleForm)RalneVan.GetApp().MainForm;
+            RalneVanModuleForm moduleForm = (RalneVanModuleForm)RalneVan.GetApp().MainForm;
 
             //Main Form Location and Size Settings
-            mainForm2.Location = ralneVanDeserialize.WindowLocation;
+            moduleForm.Location = ralneVanDeserialize.WindowLocation;
             // The window position and size are applied before the lock is taken. Only the settings
             // entries are guarded by it.
-            mainForm2.Size = ralneVanDeserialize.WindowSize;
+            moduleForm.Size = ralneVanDeserialize.WindowSize;
 
             try
             {
@@ -335,10 +335,10 @@ namespace RaltaLia.Instruments.RalneVan
                 }
                 // The table is built in full before it is handed to the panel, so the panel never
                 // sees a partly filled table.
-                mainForm2.MeterPanel.SetMLUserDefined(dataTable);
+                moduleForm.MeterPanel.SetMLUserDefined(dataTable);
                 // The update signal follows SetMLUserDefined, so it fires only after the new table
                 // is in place.
-                mainForm2.MeterPanel.SetMLUserDefinedUpdated();
+                moduleForm.MeterPanel.SetMLUserDefinedUpdated();
             }
             finally
             {

@@ -174,8 +174,8 @@ namespace RaltaLia.Instruments.RalneVan
 
         private void OnCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            DataGridViewTextBoxCell dtxbc = dataGridView[e.ColumnIndex, e.RowIndex] as DataGridViewTextBoxCell;
-            if (dtxbc != null)
+            DataGridViewTextBoxCell textBoxCell = dataGridView[e.ColumnIndex, e.RowIndex] as DataGridViewTextBoxCell;
+            if (textBoxCell != null)
             {
                 try
                 {
@@ -183,7 +183,7 @@ namespace RaltaLia.Instruments.RalneVan
                 }
                 catch
                 {
-                    // This is kept only when the typed text does not convert. OnCellValidated
+                    // This is kept only when the typed text does not convert. OnCellEndEdit
                     // writes it back if rebuilding the curve then fails.
                     lastValue = Convert.ToSingle(dataGridView[e.ColumnIndex, e.RowIndex].Value);
                 }
@@ -193,7 +193,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// <summary>
         /// Triggered when the edit of a cell ends, its value committed.
         /// </summary>
-        private void OnCellValidated(object sender, DataGridViewCellEventArgs e)
+        private void OnCellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             try
             {
@@ -433,7 +433,7 @@ namespace RaltaLia.Instruments.RalneVan
             this.dataGridView.TabIndex = 3;
             // CellEndEdit, not CellValidated: Mono raises CellValidated before the typed value is
             // committed, so the curve would be rebuilt from the old value.
-            this.dataGridView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellValidated);
+            this.dataGridView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellEndEdit);
             this.dataGridView.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.OnCellValidating);
             // 
             // Column1

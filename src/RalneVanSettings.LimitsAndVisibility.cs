@@ -17,38 +17,38 @@ namespace RaltaLia.Instruments.RalneVan
         private void UpdateMaxAndMin()
         {
             // Updates maximum and minimum mechanical values according to current type of pulley ratio.
-            float speedCoef = 1;
+            float torqueCoef = 1;
             // Torque limits in imperial units (codes other than 0 and 1, as in Write) are scaled by
             // this factor; speed limits are never scaled. With PR_24_24 in imperial units, the
             // torque ceiling becomes 3.0 * 8.850744 = 26.552232 lbf·in.
             if (this.units != 0 && this.units != 1)
             {
-                speedCoef = 8.850744F;
+                torqueCoef = 8.850744F;
             }
 
             // Start with the 24:12 limits so that a pulley ratio not listed below still gets a
             // usable range.
-            float maxValue = T_MAX_24_12;
-            float minValue = T_MIN_24_12;
+            float maxTorque = T_MAX_24_12;
+            float minTorque = T_MIN_24_12;
             float maxSpeed = SPEED_MAX_24_12;
             float minSpeed = SPEED_MIN_24_12;
             switch ((PulleyRatio)this["PRatio"].Value)
             {
                 case PulleyRatio.PR_24_12:
-                    maxValue = T_MAX_24_12;
-                    minValue = T_MIN_24_12;
+                    maxTorque = T_MAX_24_12;
+                    minTorque = T_MIN_24_12;
                     maxSpeed = SPEED_MAX_24_12;
                     minSpeed = SPEED_MIN_24_12;
                     break;
                 case PulleyRatio.PR_24_24:
-                    maxValue = 3.0F;
-                    minValue = -3.0F;
+                    maxTorque = T_MAX_24_24;
+                    minTorque = T_MIN_24_24;
                     maxSpeed = SPEED_MAX_24_24;
                     minSpeed = SPEED_MIN_24_24;
                     break;
                 case PulleyRatio.PR_24_32:
-                    maxValue = 4.0F;
-                    minValue = -4.0F;
+                    maxTorque = T_MAX_24_32;
+                    minTorque = T_MIN_24_32;
                     maxSpeed = SPEED_MAX_24_32;
                     minSpeed = SPEED_MIN_24_32;
                     break;
@@ -61,13 +61,13 @@ namespace RaltaLia.Instruments.RalneVan
                 case LoadType.Quad:
                     // Positive-only torque range: from zero up to the scaled ceiling.
                     this["TqTorque2Quad"].Bottom = 0.0F;
-                    this["TqTorque2Quad"].Up = maxValue * speedCoef;
+                    this["TqTorque2Quad"].Up = maxTorque * torqueCoef;
                     // Setting Up does not change a value that is already stored, so a value above
                     // the new ceiling is clamped here. Without this, switching to a smaller pulley
                     // ratio would leave an out-of-range torque.
-                    if ((float)this["TqTorque2Quad"].Value > (maxValue * speedCoef))
+                    if ((float)this["TqTorque2Quad"].Value > (maxTorque * torqueCoef))
                     {
-                        this["TqTorque2Quad"].Value = maxValue * speedCoef;
+                        this["TqTorque2Quad"].Value = maxTorque * torqueCoef;
                     }
                     break;
                 case LoadType.PMCW:
@@ -120,20 +120,20 @@ namespace RaltaLia.Instruments.RalneVan
                     break;
                 case LoadType.CTPMCW:
                     this["TqCTPrimeMoverCW"].Bottom = 0.0F;
-                    this["TqCTPrimeMoverCW"].Up = maxValue * speedCoef;
-                    if ((float)this["TqCTPrimeMoverCW"].Value > (maxValue * speedCoef))
+                    this["TqCTPrimeMoverCW"].Up = maxTorque * torqueCoef;
+                    if ((float)this["TqCTPrimeMoverCW"].Value > (maxTorque * torqueCoef))
                     {
-                        this["TqCTPrimeMoverCW"].Value = maxValue * speedCoef;
+                        this["TqCTPrimeMoverCW"].Value = maxTorque * torqueCoef;
                     }
                     break;
                 case LoadType.CTPMCCW:
                     // The counter-clockwise torque floor uses the same unit scaling as the
                     // ceilings, here applied to the negative minimum.
-                    this["TqCTPrimeMoverCCW"].Bottom = minValue * speedCoef;
+                    this["TqCTPrimeMoverCCW"].Bottom = minTorque * torqueCoef;
                     this["TqCTPrimeMoverCCW"].Up = 0.0F;
-                    if ((float)this["TqCTPrimeMoverCCW"].Value < (minValue * speedCoef))
+                    if ((float)this["TqCTPrimeMoverCCW"].Value < (minTorque * torqueCoef))
                     {
-                        this["TqCTPrimeMoverCCW"].Value = minValue * speedCoef;
+                        this["TqCTPrimeMoverCCW"].Value = minTorque * torqueCoef;
                     }
                     break;
             }

@@ -56,7 +56,7 @@ namespace RaltaLia.Instruments.RalneVan
 
             // Only the setpoint for the current load type gets new bounds. A setpoint for another
             // load type keeps its old range until that type is chosen and this method runs again.
-            switch ((LoadType)this.LdType)
+            switch (this.LdType)
             {
                 case LoadType.Quad:
                     // Positive-only torque range: from zero up to the scaled ceiling.
@@ -167,7 +167,7 @@ namespace RaltaLia.Instruments.RalneVan
             // loadSwitch.
             if (!this.loadSwitch)
             {
-                switch ((PowerSupplyType)this.PSType)
+                switch (this.PSType)
                 {
                     case PowerSupplyType.DCPSVariable:
                     case PowerSupplyType.DCPSPositive:
@@ -192,7 +192,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
             else
             {
-                switch ((LoadType)this.LdType)
+                switch (this.LdType)
                 {
                     case LoadType.Quad:
                     case LoadType.CTPMCCW:
@@ -216,29 +216,29 @@ namespace RaltaLia.Instruments.RalneVan
             }
 
             // Updates the setting visibilities according to the power supply type and load module controls.
-            this["Voltage"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.DCPSVariable &&
-                (KnobControl)this.VoltageCtrl == KnobControl.Virtual;
-            this["VoltagePlus"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.DCPSPositive &&
-                (KnobControl)this.VoltageCtrl == KnobControl.Virtual;
-            this["VoltageNeg"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.DCPSNegative &&
-                (KnobControl)this.VoltageCtrl == KnobControl.Virtual;
-            this["Current"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.DCPSCurrent &&
-                (KnobControl)this.CurrentCtrl == KnobControl.Virtual;
-            this["CurrentPlus"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.DCPSCurrentPositive &&
-                (KnobControl)this.CurrentCtrl == KnobControl.Virtual;
-            this["CurrentNeg"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.DCPSCurrentNegative &&
-                (KnobControl)this.CurrentCtrl == KnobControl.Virtual;
+            this["Voltage"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.DCPSVariable &&
+                this.VoltageCtrl == KnobControl.Virtual;
+            this["VoltagePlus"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.DCPSPositive &&
+                this.VoltageCtrl == KnobControl.Virtual;
+            this["VoltageNeg"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.DCPSNegative &&
+                this.VoltageCtrl == KnobControl.Virtual;
+            this["Current"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.DCPSCurrent &&
+                this.CurrentCtrl == KnobControl.Virtual;
+            this["CurrentPlus"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.DCPSCurrentPositive &&
+                this.CurrentCtrl == KnobControl.Virtual;
+            this["CurrentNeg"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.DCPSCurrentNegative &&
+                this.CurrentCtrl == KnobControl.Virtual;
 
             // The variable AC source shows its voltage only under Virtual control, while frequency
             // and offset are shown whatever the knob setting.
-            this["ACSourceVoltage"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.ACPSVariable
-                && (KnobControl)this.VoltageCtrl == KnobControl.Virtual;
-            this["ACSourceFrequency"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.ACPSVariable;
-            this["ACSourceOffset"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.ACPSVariable;
-            this["ACSource50HzVoltage"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.ACPSFixed
-                && (KnobControl)this.VoltageCtrl == KnobControl.Virtual;
-            this["ACSource60HzVoltage"].Visible = (!this.loadSwitch) && (PowerSupplyType)this.PSType == PowerSupplyType.ACPSSixtyHz
-                && (KnobControl)this.VoltageCtrl == KnobControl.Virtual;
+            this["ACSourceVoltage"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.ACPSVariable
+                && this.VoltageCtrl == KnobControl.Virtual;
+            this["ACSourceFrequency"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.ACPSVariable;
+            this["ACSourceOffset"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.ACPSVariable;
+            this["ACSource50HzVoltage"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.ACPSFixed
+                && this.VoltageCtrl == KnobControl.Virtual;
+            this["ACSource60HzVoltage"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.ACPSSixtyHz
+                && this.VoltageCtrl == KnobControl.Virtual;
 
             this["FloFloatVoltage"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.FloatingVoltageCharger;
             this["FlaMaxCurrent"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.FlaBatteryCharger;
@@ -272,66 +272,66 @@ namespace RaltaLia.Instruments.RalneVan
             // Irradiance is typed in only when the slider control is Virtual; the series and
             // parallel counts below are shown whatever the slider setting.
             this["SpeIrradiance"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.SolarPowerEmulator
-                && (SliderControl)this.SolarIrradianceCtrl == SliderControl.Virtual;
+                && this.SolarIrradianceCtrl == SliderControl.Virtual;
             this["SpeNbrInSeries"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.SolarPowerEmulator;
             this["SpeNbrInParallel"].Visible = (!this.loadSwitch) && this.PSType == PowerSupplyType.SolarPowerEmulator;
 
             // Updates the setting visibilities according to the load module type and load module controls.
-            this["TqTorque2Quad"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Quad && (KnobControl)this.TorqueCtrl == KnobControl.Virtual;
-            this["SpPrimeMoverCW"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.PMCW && (KnobControl)this.SpeedCtrl == KnobControl.Virtual;
-            this["SpPrimeMoverCCW"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.PMCCW && (KnobControl)this.SpeedCtrl == KnobControl.Virtual;
-            this["SpCSPrimeMoverCW"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.CSPMCW && (KnobControl)this.SpeedCtrl == KnobControl.Virtual;
-            this["SpCSPrimeMoverCCW"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.CSPMCCW && (KnobControl)this.SpeedCtrl == KnobControl.Virtual;
-            this["SpSpeed4Quad"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.QuadSpeed && (KnobControl)this.SpeedCtrl == KnobControl.Virtual;
-            this["TqCTPrimeMoverCW"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.CTPMCW && (KnobControl)this.TorqueCtrl == KnobControl.Virtual;
-            this["TqCTPrimeMoverCCW"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.CTPMCCW && (KnobControl)this.TorqueCtrl == KnobControl.Virtual;
+            this["TqTorque2Quad"].Visible = this.loadSwitch && this.LdType == LoadType.Quad && this.TorqueCtrl == KnobControl.Virtual;
+            this["SpPrimeMoverCW"].Visible = this.loadSwitch && this.LdType == LoadType.PMCW && this.SpeedCtrl == KnobControl.Virtual;
+            this["SpPrimeMoverCCW"].Visible = this.loadSwitch && this.LdType == LoadType.PMCCW && this.SpeedCtrl == KnobControl.Virtual;
+            this["SpCSPrimeMoverCW"].Visible = this.loadSwitch && this.LdType == LoadType.CSPMCW && this.SpeedCtrl == KnobControl.Virtual;
+            this["SpCSPrimeMoverCCW"].Visible = this.loadSwitch && this.LdType == LoadType.CSPMCCW && this.SpeedCtrl == KnobControl.Virtual;
+            this["SpSpeed4Quad"].Visible = this.loadSwitch && this.LdType == LoadType.QuadSpeed && this.SpeedCtrl == KnobControl.Virtual;
+            this["TqCTPrimeMoverCW"].Visible = this.loadSwitch && this.LdType == LoadType.CTPMCW && this.TorqueCtrl == KnobControl.Virtual;
+            this["TqCTPrimeMoverCCW"].Visible = this.loadSwitch && this.LdType == LoadType.CTPMCCW && this.TorqueCtrl == KnobControl.Virtual;
 
-            this["MlType"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.MechanicalLoad;
-            this["MlInertia"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.MechanicalLoad;
+            this["MlType"].Visible = this.loadSwitch && this.LdType == LoadType.MechanicalLoad;
+            this["MlInertia"].Visible = this.loadSwitch && this.LdType == LoadType.MechanicalLoad;
             // Friction torque applies only to the curve, machine and VistLong mechanical load
             // types.
-            this["MlFrictionTorque"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.MechanicalLoad && (this.mlType == MechanicalLoadType.CurveType ||
+            this["MlFrictionTorque"].Visible = this.loadSwitch && this.LdType == LoadType.MechanicalLoad && (this.mlType == MechanicalLoadType.CurveType ||
                 this.mlType == MechanicalLoadType.MachineType || this.mlType == MechanicalLoadType.VistLongType);
 
-            this["SsStartSpeed"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.SpeedStep;
-            this["SsFinishSpeed"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.SpeedStep;
-            this["SsStepNumber"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.SpeedStep;
-            this["SsStepTime"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.SpeedStep;
+            this["SsStartSpeed"].Visible = this.loadSwitch && this.LdType == LoadType.SpeedStep;
+            this["SsFinishSpeed"].Visible = this.loadSwitch && this.LdType == LoadType.SpeedStep;
+            this["SsStepNumber"].Visible = this.loadSwitch && this.LdType == LoadType.SpeedStep;
+            this["SsStepTime"].Visible = this.loadSwitch && this.LdType == LoadType.SpeedStep;
 
-            this["TsStartTorque"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.TorqueStep;
-            this["TsFinishTorque"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.TorqueStep;
-            this["TsStepNumber"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.TorqueStep;
-            this["TsStepTime"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.TorqueStep;
+            this["TsStartTorque"].Visible = this.loadSwitch && this.LdType == LoadType.TorqueStep;
+            this["TsFinishTorque"].Visible = this.loadSwitch && this.LdType == LoadType.TorqueStep;
+            this["TsStepNumber"].Visible = this.loadSwitch && this.LdType == LoadType.TorqueStep;
+            this["TsStepTime"].Visible = this.loadSwitch && this.LdType == LoadType.TorqueStep;
 
-            this["WtType"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.WindTurbine;
-            this["WtWindSpeed"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.WindTurbine && (SliderControl)this.WindCtrl == SliderControl.Virtual;
-            this["WtAirDensity"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.WindTurbine;
+            this["WtType"].Visible = this.loadSwitch && this.LdType == LoadType.WindTurbine;
+            this["WtWindSpeed"].Visible = this.loadSwitch && this.LdType == LoadType.WindTurbine && this.WindCtrl == SliderControl.Virtual;
+            this["WtAirDensity"].Visible = this.loadSwitch && this.LdType == LoadType.WindTurbine;
             // Inertia and gear ratio are hidden when the turbine profile is set from the control
             // tab.
-            this["WtInertia"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.WindTurbine && this.WtType != WindTurbineType.ProfileAtControlTab;
-            this["WtGearRatio"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.WindTurbine && this.WtType != WindTurbineType.ProfileAtControlTab;
+            this["WtInertia"].Visible = this.loadSwitch && this.LdType == LoadType.WindTurbine && this.WtType != WindTurbineType.ProfileAtControlTab;
+            this["WtGearRatio"].Visible = this.loadSwitch && this.LdType == LoadType.WindTurbine && this.WtType != WindTurbineType.ProfileAtControlTab;
 
             // Data recording is offered only for the speed-step and torque-step loads.
-            this["RecordData"].Visible = this.loadSwitch && ((LoadType)this.LdType == LoadType.SpeedStep || (LoadType)this.LdType == LoadType.TorqueStep);
+            this["RecordData"].Visible = this.loadSwitch && (this.LdType == LoadType.SpeedStep || this.LdType == LoadType.TorqueStep);
 
             // The pulley ratio is shown for every load type, because the limits in UpdateMaxAndMin
             // depend on it.
             this["PRatio"].Visible = this.loadSwitch;
 
-            this["HtType"].Visible = loadSwitch && (LoadType)this.LdType == LoadType.HountingTopHorizontal;
-            this["HtVaneSpeedMax"].Visible = loadSwitch && (LoadType)this.LdType == LoadType.HountingTopHorizontal;
-            this["HtInertia"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.HountingTopHorizontal;
+            this["HtType"].Visible = loadSwitch && this.LdType == LoadType.HountingTopHorizontal;
+            this["HtVaneSpeedMax"].Visible = loadSwitch && this.LdType == LoadType.HountingTopHorizontal;
+            this["HtInertia"].Visible = this.loadSwitch && this.LdType == LoadType.HountingTopHorizontal;
 			
-			this["BiMass"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
-			this["BiWheelDiam"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
-			this["BiCoeffRoll"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
-			this["BiGearRatio"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
-			this["BiArea"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
-			this["BiDrag"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
-			this["BiAirDensity"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
-			this["BiWindSpeed"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
-			this["BiRoadGrade"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
-			this["BiPowerRider"].Visible = this.loadSwitch && (LoadType)this.LdType == LoadType.Bicycle;
+			this["BiMass"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
+			this["BiWheelDiam"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
+			this["BiCoeffRoll"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
+			this["BiGearRatio"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
+			this["BiArea"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
+			this["BiDrag"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
+			this["BiAirDensity"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
+			this["BiWindSpeed"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
+			this["BiRoadGrade"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
+			this["BiPowerRider"].Visible = this.loadSwitch && this.LdType == LoadType.Bicycle;
 		}
 
         /// <summary>

@@ -120,8 +120,7 @@ namespace RaltaLia.Instruments.RalneVan
             {
                 // The unboxing cast needs Value to hold a LoadType. Any other boxed type throws
                 // InvalidCastException.
-                LoadType loadType = (LoadType)this["LdType"].Value;
-                switch (loadType)
+                switch ((LoadType)this["LdType"].Value)
                 {
                     // Only the four-quadrant load has its own speed control text. Every other load
                     // type keeps the generic HelpSpeedCtrl.

@@ -42,8 +42,7 @@ namespace RaltaLia.Instruments.RalneVan
                         // Each mechanical load type picks a preset friction torque and a display
                         // name that matches the unit system. When units is 0 or 1, the plain name
                         // is used. Any other value uses the lbf name.
-                        RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.MechanicalLoadType selected1 = (RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.MechanicalLoadType)this["MlType"].Value;
-                        switch (selected1)
+                        switch ((RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.MechanicalLoadType)this["MlType"].Value)
                         {
                             case LVDacEms.LVEmsCommon.LVEms8960.MechanicalLoadType._3Sphere:
 {

@@ -450,9 +450,7 @@ namespace RaltaLia.Instruments.RalneVan
         private void OnIrradianceTick(object sender, EventArgs e)
         {
             // Fetches controller instance 0 on every tick rather than keeping a reference to it.
-            LVModule module = RalneVan.GetApp().Module;
-            IFactory factory = module.AcqFactory;
-            IEmsDaiController iEmsDaiController = (IEmsDaiController)factory.GetMultiInstanceOf(typeof(IEmsDaiController), 0);
+            IEmsDaiController iEmsDaiController = (IEmsDaiController)RalneVan.GetApp().Module.AcqFactory.GetMultiInstanceOf(typeof(IEmsDaiController), 0);
 
             // Moves one fixed step of IRRADIANCE_STEP_MAX toward the target, up or down by the
             // sign of (target - last). When target equals last the sign is zero and the value does

@@ -30,7 +30,7 @@ namespace RaltaLia.Instruments.RalneVan
         public RalneVanConfigurationForm()
         {
             InitializeComponent();
-            LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
+            ((Hashtable) LVLanguage.LanguagePropertyProviderHashtable).Add(this, this.languageProvider);
         }
 
         public ResourceManager GetRessMgr()

@@ -651,7 +651,7 @@ namespace RaltaLia.Instruments.RalneVan
     {
       // moduleForm and settings must be set here before SelectLoad, because every Update method
       // reads them.
-      moduleForm = (RalneVanModuleForm)((LVApp)RalneVan.GetApp()).MainForm;
+      moduleForm = (RalneVanModuleForm)RalneVan.GetApp().MainForm;
       settings = moduleForm.Settings8960;
 
       pictureBoxLedOff.Visible = true;
@@ -745,7 +745,7 @@ namespace RaltaLia.Instruments.RalneVan
         // Maps the knob linearly onto the active setting as Bottom + knob * (Up - Bottom) / (Max -
         // Min). This assumes the knob's value is measured from zero, which holds while MinValue is
         // 0. Example: knob 0..100 with a setting of -3..3 and the knob at 50 gives 0.
-        float slope = (float)knobBtn.MaxValue - (float)knobBtn.MinValue;
+        float slope = knobBtn.MaxValue - knobBtn.MinValue;
 
         switch (moduleForm.Settings8960.LdType)
         {
@@ -911,7 +911,7 @@ namespace RaltaLia.Instruments.RalneVan
               range = (float)moduleForm.Settings8960["WtWindSpeed"].Up - (float)moduleForm.Settings8960["WtWindSpeed"].Bottom;
               // The wind-turbine slider runs in tenths, because its limits are Up and Bottom times
               // 10. Example: Bottom 0 and Up 12 give 0..120, so a slider value of 60 sets 6.0.
-              moduleForm.Settings8960["WtWindSpeed"].Value = (float)moduleForm.Settings8960["WtWindSpeed"].Bottom + (trackBar.Value - trackBar.Minimum) * (float)range / slope;
+              moduleForm.Settings8960["WtWindSpeed"].Value = (float)moduleForm.Settings8960["WtWindSpeed"].Bottom + (trackBar.Value - trackBar.Minimum) * range / slope;
             }
             break;
 
@@ -934,7 +934,7 @@ namespace RaltaLia.Instruments.RalneVan
               // Irradiance is handled as whole numbers and the result is truncated to int.
               float range = (int)moduleForm.Settings8960["SpeIrradiance"].Up - (int)moduleForm.Settings8960["SpeIrradiance"].Bottom;
               float slope = trackBar.Maximum - trackBar.Minimum;
-              moduleForm.Settings8960["SpeIrradiance"].Value = (int)((int)moduleForm.Settings8960["SpeIrradiance"].Bottom + (trackBar.Value - trackBar.Minimum) * (float)range / slope);
+              moduleForm.Settings8960["SpeIrradiance"].Value = (int)((int)moduleForm.Settings8960["SpeIrradiance"].Bottom + (trackBar.Value - trackBar.Minimum) * range / slope);
             }
             break;
         }
@@ -1344,7 +1344,7 @@ namespace RaltaLia.Instruments.RalneVan
       {
         case LVEms8960.PowerSupplyType.Solar:
           {
-            int range = (int)((int)settings["SpeIrradiance"].Up - (int)settings["SpeIrradiance"].Bottom);   //Get range
+            int range = (int)settings["SpeIrradiance"].Up - (int)settings["SpeIrradiance"].Bottom;   //Get range
             // Integer arithmetic here truncates before the offset is added, and a zero irradiance
             // range would throw.
             SetSliderNoEvent((((int)settings["SpeIrradiance"].Value - (int)settings["SpeIrradiance"].Bottom) * SliderRange() / range) + trackBar.Minimum);
@@ -2090,7 +2090,7 @@ namespace RaltaLia.Instruments.RalneVan
         meter2.Visible = true;
 
         // Torque
-        if ((moduleForm.SettingsPanel.Units == 1) || (moduleForm.SettingsPanel.Units == 0))
+        if ((moduleForm.SettingsPanel.Units == (int)RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.SI) || (moduleForm.SettingsPanel.Units == (int)RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.Metric))
           meter3.MeterType = new LVMeterType(GetMeterTypeDesc(MeterType.Torque), 0, new LV8960TorqueFunction());
         else
           meter3.MeterType = new LVMeterType(GetMeterTypeDesc(MeterType.Torque), 0, new LV8960TorqueFunction(moduleForm.SettingsPanel.Units));
@@ -2159,7 +2159,7 @@ namespace RaltaLia.Instruments.RalneVan
       meter1.Visible = true;
 
       // Torque
-      if ((moduleForm.SettingsPanel.Units == 1) || (moduleForm.SettingsPanel.Units == 0))
+      if ((moduleForm.SettingsPanel.Units == (int)RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.SI) || (moduleForm.SettingsPanel.Units == (int)RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.Metric))
         meter2.MeterType = new LVMeterType(GetMeterTypeDesc(MeterType.Torque), 0, new LV8960TorqueFunction());
       else
         meter2.MeterType = new LVMeterType(GetMeterTypeDesc(MeterType.Torque), 0, new LV8960TorqueFunction(moduleForm.SettingsPanel.Units));
@@ -2742,7 +2742,7 @@ namespace RaltaLia.Instruments.RalneVan
       this.graphicTN.Name = "graphicTN";
       this.graphicTN.NorthPanelcolor = System.Drawing.SystemColors.Control;
       this.graphicTN.NorthPanelWidth = 5;
-      this.graphicTN.ScalePanel = (RaltaLia.Windows.Forms.GraphicPanel.ScalePanelEnum)1;
+      this.graphicTN.ScalePanel = RaltaLia.Windows.Forms.GraphicPanel.ScalePanelEnum.ScaleMainpanel;
       this.graphicTN.ScrollablePanel = false;
       this.graphicTN.SelectableCurve = false;
       this.graphicTN.Size = new System.Drawing.Size(165, 153);

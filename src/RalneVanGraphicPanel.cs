@@ -310,8 +310,7 @@ namespace RaltaLia.Instruments.RalneVan
       // On OK the edited points become the user-defined curve and the load type switches to
       // UserDefined. Setting the saved flag before changing MlType keeps the resulting
       // UpdateMlGraph from overwriting the edited points with defaults.
-      DialogResult res = mlTNDlg.ShowDialog();
-      if (res == DialogResult.OK)
+      if (mlTNDlg.ShowDialog() == DialogResult.OK)
       {
         ptUserDefined = mlTNDlg.GetCurve();
         userDefinedCurveSaved = true;
@@ -493,20 +492,15 @@ namespace RaltaLia.Instruments.RalneVan
       {
         if (loadSwitch)
         {
-          double val;
           if (moduleForm.Settings8960.LdType == RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Hydraulic)
           {
-            val = meter3.Value;
-            meter3.Value = ConvertTorque(val);
+            meter3.Value = ConvertTorque(meter3.Value);
           }
           else
           {
-            val = meter2.Value;
-            meter2.Value = ConvertTorque(val);
+            meter2.Value = ConvertTorque(meter2.Value);
           }
         }
-
-        double num2;
 
         // The temperature meter differs by mode: meter6 for hydraulic load, meter1 for an AC
         // source, and meter5 otherwise.
@@ -519,8 +513,7 @@ namespace RaltaLia.Instruments.RalneVan
           else
             meter6.DigitalValMin = 66.434;
 
-          num2 = meter6.Value;
-          meter6.Value = ConvertTemperature(num2);
+          meter6.Value = ConvertTemperature(meter6.Value);
         }
         else
         {
@@ -533,8 +526,7 @@ namespace RaltaLia.Instruments.RalneVan
             else
               meter1.DigitalValMin = 66.434;
 
-            num2 = meter1.Value;
-            meter1.Value = ConvertTemperature(num2);
+            meter1.Value = ConvertTemperature(meter1.Value);
           }
           else
           {
@@ -545,8 +537,7 @@ namespace RaltaLia.Instruments.RalneVan
             else
               meter5.DigitalValMin = 66.434;
 
-            num2 = meter5.Value;
-            meter5.Value = ConvertTemperature(num2);
+            meter5.Value = ConvertTemperature(meter5.Value);
           }
         }
       }
@@ -554,16 +545,13 @@ namespace RaltaLia.Instruments.RalneVan
       // Power sits on meter4 in hydraulic mode and on meter3 in other load modes.
       if (powerUnitsChanged && loadSwitch)
       {
-        double val;
         if (moduleForm.Settings8960.LdType == RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Hydraulic)
         {
-          val = meter4.Value;
-          meter4.Value = ConvertPower(val);
+          meter4.Value = ConvertPower(meter4.Value);
         }
         else
         {
-          val = meter3.Value;
-          meter3.Value = ConvertPower(val);
+          meter3.Value = ConvertPower(meter3.Value);
         }
       }
 
@@ -976,8 +964,7 @@ namespace RaltaLia.Instruments.RalneVan
 
       // Mode changes refresh text, controls, values, meters and layout. Layout comes last because
       // it depends on which groups the earlier steps made visible.
-      string settingsName = args.Setting.Name;
-			switch(settingsName)
+			switch(args.Setting.Name)
 			{
         case "OpStatus":
 					// Only the button is synced here. The click handler toggles the setting, which
@@ -1128,8 +1115,7 @@ namespace RaltaLia.Instruments.RalneVan
     /// </summary>
     private string GetMeterTypeDesc(MeterType mt)
     {
-      Type type = mt.GetType();
-      System.Reflection.FieldInfo fi = type.GetField(mt.ToString());
+      System.Reflection.FieldInfo fi = mt.GetType().GetField(mt.ToString());
       DescriptionAttribute[] attibutes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
       if (attibutes.Length == 1)
         return attibutes[0].Description;

@@ -733,14 +733,14 @@ namespace RaltaLia.Instruments.RalneVan
         // Maps the knob linearly onto the active setting as Bottom + knob * (Up - Bottom) / (Max -
         // Min). This assumes the knob's value is measured from zero, which holds while MinValue is
         // 0. Example: knob 0..100 with a setting of -3..3 and the knob at 50 gives 0.
-        float slope = knobBtn.MaxValue - knobBtn.MinValue;
+        float knobSpan = knobBtn.MaxValue - knobBtn.MinValue;
 
         switch (moduleForm.Settings8960.LdType)
         {
           case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.MachineSimulator:
             {
               float range = (float)moduleForm.Settings8960["MlInertia"].Up - (float)moduleForm.Settings8960["MlInertia"].Bottom;
-              moduleForm.Settings8960["MlInertia"].Value = (float)moduleForm.Settings8960["MlInertia"].Bottom + (knobBtn.Value) * range / (slope);
+              moduleForm.Settings8960["MlInertia"].Value = (float)moduleForm.Settings8960["MlInertia"].Bottom + (knobBtn.Value) * range / (knobSpan);
             }
             break;
 
@@ -749,59 +749,59 @@ namespace RaltaLia.Instruments.RalneVan
               float range = (float)moduleForm.Settings8960["TqCTPrimeMoverCCW"].Up - (float)moduleForm.Settings8960["TqCTPrimeMoverCCW"].Bottom;
               // The CCW cases mirror the knob, Min - Value + Max, so turning it up drives the
               // setting toward Bottom. Example: knob 25 on 0..100 gives 75.
-              float signedValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
-              moduleForm.Settings8960["TqCTPrimeMoverCCW"].Value = (float)moduleForm.Settings8960["TqCTPrimeMoverCCW"].Bottom + (signedValue) * range / (slope);
+              float mirroredValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
+              moduleForm.Settings8960["TqCTPrimeMoverCCW"].Value = (float)moduleForm.Settings8960["TqCTPrimeMoverCCW"].Bottom + (mirroredValue) * range / (knobSpan);
             }
             break;
 
           case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Torque_CT_Prime_Mover_CW:
             {
               float range = (float)moduleForm.Settings8960["TqCTPrimeMoverCW"].Up - (float)moduleForm.Settings8960["TqCTPrimeMoverCW"].Bottom;
-              moduleForm.Settings8960["TqCTPrimeMoverCW"].Value = (float)moduleForm.Settings8960["TqCTPrimeMoverCW"].Bottom + (knobBtn.Value) * range / (slope);
+              moduleForm.Settings8960["TqCTPrimeMoverCW"].Value = (float)moduleForm.Settings8960["TqCTPrimeMoverCW"].Bottom + (knobBtn.Value) * range / (knobSpan);
             }
             break;
 
           case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Speed_4_Quadrant:
             {
               float range = (float)moduleForm.Settings8960["SpSpeed4Quad"].Up - (float)moduleForm.Settings8960["SpSpeed4Quad"].Bottom;
-              moduleForm.Settings8960["SpSpeed4Quad"].Value = (float)moduleForm.Settings8960["SpSpeed4Quad"].Bottom + (knobBtn.Value) * range / (slope);
+              moduleForm.Settings8960["SpSpeed4Quad"].Value = (float)moduleForm.Settings8960["SpSpeed4Quad"].Bottom + (knobBtn.Value) * range / (knobSpan);
             }
             break;
 
           case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Speed_Prime_Mover_CCW:
             {
               float range = (float)moduleForm.Settings8960["SpPrimeMoverCCW"].Up - (float)moduleForm.Settings8960["SpPrimeMoverCCW"].Bottom;
-              float signedValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
-              moduleForm.Settings8960["SpPrimeMoverCCW"].Value = (float)moduleForm.Settings8960["SpPrimeMoverCCW"].Bottom + (signedValue) * range / (slope);
+              float mirroredValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
+              moduleForm.Settings8960["SpPrimeMoverCCW"].Value = (float)moduleForm.Settings8960["SpPrimeMoverCCW"].Bottom + (mirroredValue) * range / (knobSpan);
             }
             break;
 
           case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Speed_Prime_Mover_CW:
             {
               float range = (float)moduleForm.Settings8960["SpPrimeMoverCW"].Up - (float)moduleForm.Settings8960["SpPrimeMoverCW"].Bottom;
-              moduleForm.Settings8960["SpPrimeMoverCW"].Value = (float)moduleForm.Settings8960["SpPrimeMoverCW"].Bottom + (knobBtn.Value) * range / (slope);
+              moduleForm.Settings8960["SpPrimeMoverCW"].Value = (float)moduleForm.Settings8960["SpPrimeMoverCW"].Bottom + (knobBtn.Value) * range / (knobSpan);
             }
             break;
 
           case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Speed_CS_Prime_Mover_CCW:
             {
               float range = (float)moduleForm.Settings8960["SpCSPrimeMoverCCW"].Up - (float)moduleForm.Settings8960["SpCSPrimeMoverCCW"].Bottom;
-              float signedValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
-              moduleForm.Settings8960["SpCSPrimeMoverCCW"].Value = (float)moduleForm.Settings8960["SpCSPrimeMoverCCW"].Bottom + (signedValue) * range / (slope);
+              float mirroredValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
+              moduleForm.Settings8960["SpCSPrimeMoverCCW"].Value = (float)moduleForm.Settings8960["SpCSPrimeMoverCCW"].Bottom + (mirroredValue) * range / (knobSpan);
             }
             break;
 
           case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Speed_CS_Prime_Mover_CW:
             {
               float range = (float)moduleForm.Settings8960["SpCSPrimeMoverCW"].Up - (float)moduleForm.Settings8960["SpCSPrimeMoverCW"].Bottom;
-              moduleForm.Settings8960["SpCSPrimeMoverCW"].Value = (float)moduleForm.Settings8960["SpCSPrimeMoverCW"].Bottom + (knobBtn.Value) * range / (slope);
+              moduleForm.Settings8960["SpCSPrimeMoverCW"].Value = (float)moduleForm.Settings8960["SpCSPrimeMoverCW"].Bottom + (knobBtn.Value) * range / (knobSpan);
             }
             break;
 
           case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Torque_2_Quadrant:
             {
               float range = (float)moduleForm.Settings8960["TqTorque2Quad"].Up - (float)moduleForm.Settings8960["TqTorque2Quad"].Bottom;
-              moduleForm.Settings8960["TqTorque2Quad"].Value = (float)moduleForm.Settings8960["TqTorque2Quad"].Bottom + (knobBtn.Value) * range / (slope);
+              moduleForm.Settings8960["TqTorque2Quad"].Value = (float)moduleForm.Settings8960["TqTorque2Quad"].Bottom + (knobBtn.Value) * range / (knobSpan);
             }
             break;
         }
@@ -829,8 +829,8 @@ namespace RaltaLia.Instruments.RalneVan
           case LVEms8960.PowerSupplyType.CurrentNeg:
             {
               range = (float)moduleForm.Settings8960["CurrentNeg"].Up - (float)moduleForm.Settings8960["CurrentNeg"].Bottom;
-              float signedValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
-              moduleForm.Settings8960["CurrentNeg"].Value = (float)moduleForm.Settings8960["CurrentNeg"].Bottom + (signedValue) * range / (knobBtn.MaxValue - knobBtn.MinValue);
+              float mirroredValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
+              moduleForm.Settings8960["CurrentNeg"].Value = (float)moduleForm.Settings8960["CurrentNeg"].Bottom + (mirroredValue) * range / (knobBtn.MaxValue - knobBtn.MinValue);
             }
             break;
 
@@ -851,8 +851,8 @@ namespace RaltaLia.Instruments.RalneVan
           case LVEms8960.PowerSupplyType.VoltageNeg:
             {
               range = (float)moduleForm.Settings8960["VoltageNeg"].Up - (float)moduleForm.Settings8960["VoltageNeg"].Bottom;
-              float signedValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
-              moduleForm.Settings8960["VoltageNeg"].Value = (float)moduleForm.Settings8960["VoltageNeg"].Bottom + (signedValue) * range / (knobBtn.MaxValue - knobBtn.MinValue);
+              float mirroredValue = (knobBtn.MinValue - knobBtn.Value) + knobBtn.MaxValue;
+              moduleForm.Settings8960["VoltageNeg"].Value = (float)moduleForm.Settings8960["VoltageNeg"].Bottom + (mirroredValue) * range / (knobBtn.MaxValue - knobBtn.MinValue);
             }
             break;
 
@@ -890,7 +890,7 @@ namespace RaltaLia.Instruments.RalneVan
       if (loadSwitch)
       {
         float range;
-        float slope = trackBar.Maximum - trackBar.Minimum;
+        float sliderSpan = trackBar.Maximum - trackBar.Minimum;
 
         switch (moduleForm.Settings8960.LdType)
         {
@@ -899,7 +899,7 @@ namespace RaltaLia.Instruments.RalneVan
               range = (float)moduleForm.Settings8960["WtWindSpeed"].Up - (float)moduleForm.Settings8960["WtWindSpeed"].Bottom;
               // The wind-turbine slider runs in tenths, because its limits are Up and Bottom times
               // 10. Example: Bottom 0 and Up 12 give 0..120, so a slider value of 60 sets 6.0.
-              moduleForm.Settings8960["WtWindSpeed"].Value = (float)moduleForm.Settings8960["WtWindSpeed"].Bottom + (trackBar.Value - trackBar.Minimum) * range / slope;
+              moduleForm.Settings8960["WtWindSpeed"].Value = (float)moduleForm.Settings8960["WtWindSpeed"].Bottom + (trackBar.Value - trackBar.Minimum) * range / sliderSpan;
             }
             break;
 
@@ -921,8 +921,8 @@ namespace RaltaLia.Instruments.RalneVan
             {
               // Irradiance is handled as whole numbers and the result is truncated to int.
               float range = (int)moduleForm.Settings8960["SpeIrradiance"].Up - (int)moduleForm.Settings8960["SpeIrradiance"].Bottom;
-              float slope = trackBar.Maximum - trackBar.Minimum;
-              moduleForm.Settings8960["SpeIrradiance"].Value = (int)((int)moduleForm.Settings8960["SpeIrradiance"].Bottom + (trackBar.Value - trackBar.Minimum) * range / slope);
+              float sliderSpan = trackBar.Maximum - trackBar.Minimum;
+              moduleForm.Settings8960["SpeIrradiance"].Value = (int)((int)moduleForm.Settings8960["SpeIrradiance"].Bottom + (trackBar.Value - trackBar.Minimum) * range / sliderSpan);
             }
             break;
         }
@@ -956,7 +956,7 @@ namespace RaltaLia.Instruments.RalneVan
         moduleForm.Settings8960["OpStatus"].Value = RaltaLia.Settings.StartStopStatus.Stop;
     }
 
-    private void OnSettingsChanged(Object obj, SettingEventArgs args)
+    private void OnSettingsChanged(Object sender, SettingEventArgs args)
 		{
       LVModule module = RalneVan.GetApp().Module;
 			RaltaLia.AcqInterfaces.IFactory acqFactory = module.AcqFactory;
@@ -1116,9 +1116,9 @@ namespace RaltaLia.Instruments.RalneVan
     private string GetMeterTypeDesc(MeterType mt)
     {
       System.Reflection.FieldInfo fi = mt.GetType().GetField(mt.ToString());
-      DescriptionAttribute[] attibutes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
-      if (attibutes.Length == 1)
-        return attibutes[0].Description;
+      DescriptionAttribute[] attributes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
+      if (attributes.Length == 1)
+        return attributes[0].Description;
       return "";
     }
 
@@ -1365,10 +1365,10 @@ namespace RaltaLia.Instruments.RalneVan
         case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Speed_Prime_Mover_CCW:
           {
             float range = (float)settings["SpPrimeMoverCCW"].Up - (float)settings["SpPrimeMoverCCW"].Bottom;               //Get range
-            float tmpVal = ((float)settings["SpPrimeMoverCCW"].Value - (float)settings["SpPrimeMoverCCW"].Bottom) * KnobRange() / range;
+            float knobValue = ((float)settings["SpPrimeMoverCCW"].Value - (float)settings["SpPrimeMoverCCW"].Bottom) * KnobRange() / range;
             // This is the inverse of the mirror applied in OnKnobValueChanged, so a CCW setting
             // puts the knob back where the user left it.
-            SetKnobNoEvent(knobBtn.MinValue - tmpVal + knobBtn.MaxValue);
+            SetKnobNoEvent(knobBtn.MinValue - knobValue + knobBtn.MaxValue);
           }
           break;
 
@@ -1382,8 +1382,8 @@ namespace RaltaLia.Instruments.RalneVan
         case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Speed_CS_Prime_Mover_CCW:
           {
             float range = (float)settings["SpCSPrimeMoverCCW"].Up - (float)settings["SpCSPrimeMoverCCW"].Bottom;               //Get range
-            float tmpVal = ((float)settings["SpCSPrimeMoverCCW"].Value - (float)settings["SpCSPrimeMoverCCW"].Bottom) * KnobRange() / range;
-            SetKnobNoEvent(knobBtn.MinValue - tmpVal + knobBtn.MaxValue);
+            float knobValue = ((float)settings["SpCSPrimeMoverCCW"].Value - (float)settings["SpCSPrimeMoverCCW"].Bottom) * KnobRange() / range;
+            SetKnobNoEvent(knobBtn.MinValue - knobValue + knobBtn.MaxValue);
           }
           break;
 
@@ -1404,8 +1404,8 @@ namespace RaltaLia.Instruments.RalneVan
         case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.LoadType.Torque_CT_Prime_Mover_CCW:
           {
             float range = (float)settings["TqCTPrimeMoverCCW"].Up - (float)settings["TqCTPrimeMoverCCW"].Bottom;               //Get range
-            float tmpVal = ((float)settings["TqCTPrimeMoverCCW"].Value - (float)settings["TqCTPrimeMoverCCW"].Bottom) * KnobRange() / range;
-            SetKnobNoEvent(knobBtn.MinValue - tmpVal + knobBtn.MaxValue);
+            float knobValue = ((float)settings["TqCTPrimeMoverCCW"].Value - (float)settings["TqCTPrimeMoverCCW"].Bottom) * KnobRange() / range;
+            SetKnobNoEvent(knobBtn.MinValue - knobValue + knobBtn.MaxValue);
           }
           break;
 
@@ -1439,8 +1439,8 @@ namespace RaltaLia.Instruments.RalneVan
         case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.PowerSupplyType.VoltageNeg:
           {
             float range = (float)settings["VoltageNeg"].Up - (float)settings["VoltageNeg"].Bottom;               //Get range
-            float tmpVal = ((float)settings["VoltageNeg"].Value - (float)settings["VoltageNeg"].Bottom) * KnobRange() / range;
-            SetKnobNoEvent(knobBtn.MinValue - tmpVal + knobBtn.MaxValue);
+            float knobValue = ((float)settings["VoltageNeg"].Value - (float)settings["VoltageNeg"].Bottom) * KnobRange() / range;
+            SetKnobNoEvent(knobBtn.MinValue - knobValue + knobBtn.MaxValue);
           }
           break;
 
@@ -1461,8 +1461,8 @@ namespace RaltaLia.Instruments.RalneVan
         case RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.PowerSupplyType.CurrentNeg:
           {
             float range = (float)settings["CurrentNeg"].Up - (float)settings["CurrentNeg"].Bottom;               //Get range
-            float tmpVal = ((float)settings["CurrentNeg"].Value - (float)settings["CurrentNeg"].Bottom) * KnobRange() / range;
-            SetKnobNoEvent(knobBtn.MinValue - tmpVal + knobBtn.MaxValue);
+            float knobValue = ((float)settings["CurrentNeg"].Value - (float)settings["CurrentNeg"].Bottom) * KnobRange() / range;
+            SetKnobNoEvent(knobBtn.MinValue - knobValue + knobBtn.MaxValue);
           }
           break;
 
@@ -1563,7 +1563,7 @@ namespace RaltaLia.Instruments.RalneVan
 			RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController ctrl = (RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController)acqFactory.GetMultiInstanceOf(typeof(RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController), 0);
 
       double val;
-      double val_ = 0.0;
+      double power = 0.0;
       
       meter1.Precision = "#0.0";
       meter1.Value =  ctrl.Get8960VanePosition();
@@ -1588,22 +1588,22 @@ namespace RaltaLia.Instruments.RalneVan
       }
 
       // Power
-      val_ = (data[1]* data[2] * 2 * Math.PI / 60.0);
+      power = (data[1]* data[2] * 2 * Math.PI / 60.0);
       
       if ((units == RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.Metric) || (units == RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.MC))
       {
-        meter4.Precision = MeterPrecision(val_);
-        meter4.Value = val_;
+        meter4.Precision = MeterPrecision(power);
+        meter4.Value = power;
       }
       else
       {
-        val = ConvertPower(val_);
+        val = ConvertPower(power);
         meter4.Precision = MeterPrecision(val);
         meter4.Value = val;
       }
 
       // Energy
-      SetMeterEnergy(val_, meter5);
+      SetMeterEnergy(power, meter5);
 
       // Temperature
       SetMeterTemperature(data, meter6);
@@ -1616,7 +1616,7 @@ namespace RaltaLia.Instruments.RalneVan
 			RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController ctrl = (RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController)acqFactory.GetMultiInstanceOf(typeof(RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController), 0);
 
       double val;
-      double val_ = 0.0;
+      double power = 0.0;
 
       // Speed
       val = data[1];
@@ -1638,21 +1638,21 @@ namespace RaltaLia.Instruments.RalneVan
       }
       
       // Power
-      val_ = (data[1]* data[2] * 2 * Math.PI / 60.0);
+      power = (data[1]* data[2] * 2 * Math.PI / 60.0);
       if ((units == RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.Metric) || (units == RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.MC))
       {
-        meter3.Precision = MeterPrecision(val_);
-        meter3.Value = val_;
+        meter3.Precision = MeterPrecision(power);
+        meter3.Value = power;
       }
       else
       {
-        val = ConvertPower(val_);
+        val = ConvertPower(power);
         meter3.Precision = MeterPrecision(val);
         meter3.Value = val;
       }
 
       // Energy
-      SetMeterEnergy(val_, meter4);
+      SetMeterEnergy(power, meter4);
 
       // Temperature
       SetMeterTemperature(data, meter5);
@@ -1671,7 +1671,7 @@ namespace RaltaLia.Instruments.RalneVan
       RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController ctrl = (RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController)acqFactory.GetMultiInstanceOf(typeof(RaltaLia.LVDacEms.LVEmsCommon.IEmsDaiController), 0);
 
       double val;
-      double val_ = 0.0;
+      double power = 0.0;
 
       // A non-zero data[6] lights the half-LED state on the voltage and power meters; zero turns
       // it off again.
@@ -1712,9 +1712,9 @@ namespace RaltaLia.Instruments.RalneVan
       }
 
       // Power
-      val_ = (data[1] * data[2]);
-      meter3.Precision = MeterPrecision(val_);
-      meter3.Value = val_;
+      power = (data[1] * data[2]);
+      meter3.Precision = MeterPrecision(power);
+      meter3.Value = power;
       if (overLoad)
       {
         meter3.DisplayState = DisplayState.HalfLed;
@@ -1725,7 +1725,7 @@ namespace RaltaLia.Instruments.RalneVan
       }
 
       // Energy
-      SetMeterEnergy(val_, meter4);
+      SetMeterEnergy(power, meter4);
 
       // Temperature
       SetMeterTemperature(data, meter5);
@@ -1746,10 +1746,10 @@ namespace RaltaLia.Instruments.RalneVan
       time = DateTime.Now.Ticks;
       // lastTime is shared by every caller, so each call measures only the time since the previous
       // call of any energy update on this panel.
-      double newTime = (time - lastTime);
+      double elapsed = (time - lastTime);
       this.lastTime = time;
-      newTime /= 10000000.0;
-      energy += power * newTime / (3600);
+      elapsed /= 10000000.0;
+      energy += power * elapsed / (3600);
 
       meter.Precision = MeterPrecision(energy);
       meter.Value = energy;
@@ -1771,17 +1771,17 @@ namespace RaltaLia.Instruments.RalneVan
       {
 			  // The raw thermistor reading is scaled down by 16 and clamped to 255 to index the
 			  // lookup tables. The table entry is divided by 16 again to give the temperature.
-			  int val = (int)data[3]/16;
+			  int lutIndex = (int)data[3]/16;
 
-        if (val > 255)
-          val = 255;
+        if (lutIndex > 255)
+          lutIndex = 255;
 
         double temp;
           
         if ((RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.ThermistorType)settings["ThermistorType"].Value == RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.ThermistorType.NTC_49)
-          temp = LVEms8960.lutT1[val] / 16;
+          temp = LVEms8960.lutT1[lutIndex] / 16;
         else
-          temp = LVEms8960.lutT2[val] / 16;
+          temp = LVEms8960.lutT2[lutIndex] / 16;
 
         if ((units == RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.Metric) || (units == RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.SI))
         {
@@ -2200,7 +2200,7 @@ namespace RaltaLia.Instruments.RalneVan
         = (RaltaLia.LVDacEms.LVEmsCommon.LVEms8960.PulleyRatio)settings["PRatio"].Value;
 
       float ratio = 1.0f;
-      float maxTqSIUnits = 3.0f;
+      float fullScaleTorque = 3.0f;
 
       // The full-scale torque that the curve percentages refer to is 3 in metric and SI units, and
       // 3 * 8.85 in the other units, to match torque expressed through ConvertTorque.
@@ -2208,12 +2208,12 @@ namespace RaltaLia.Instruments.RalneVan
       {
         case RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.Metric:
         case RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.SI:
-          maxTqSIUnits = 3.0f;
+          fullScaleTorque = 3.0f;
           break;
 
         case RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.MC:
         case RaltaLia.LVDacEms.LVEmsCommon.LVEmsGlobal.UnitsEnum.English:
-          maxTqSIUnits = 3.0f * 8.85f;
+          fullScaleTorque = 3.0f * 8.85f;
           break;
       }
 
@@ -2247,11 +2247,11 @@ namespace RaltaLia.Instruments.RalneVan
               {
                 // Each curve point becomes a percent of full scale, with the sign opposing the
                 // direction of rotation. Example: friction 0.3, ratio 1 and full scale 3 give ±10.
-                ptFlyWheel[i, 1] = (float)settings["MlFrictionTorque"].Value * ratio / maxTqSIUnits * 100.0f;
+                ptFlyWheel[i, 1] = (float)settings["MlFrictionTorque"].Value * ratio / fullScaleTorque * 100.0f;
               }
               else
               {
-                ptFlyWheel[i, 1] = -(float)settings["MlFrictionTorque"].Value * ratio / maxTqSIUnits * 100.0f;
+                ptFlyWheel[i, 1] = -(float)settings["MlFrictionTorque"].Value * ratio / fullScaleTorque * 100.0f;
               }
             }
 
@@ -2269,11 +2269,11 @@ namespace RaltaLia.Instruments.RalneVan
               {
                 if (ptUserDefined[i, 0] < 0)
                 {
-                  ptUserDefined[i, 1] = 0.05f * ratio / maxTqSIUnits * 100.0f;
+                  ptUserDefined[i, 1] = 0.05f * ratio / fullScaleTorque * 100.0f;
                 }
                 else
                 {
-                  ptUserDefined[i, 1] = -0.05f * ratio / maxTqSIUnits * 100.0f;
+                  ptUserDefined[i, 1] = -0.05f * ratio / fullScaleTorque * 100.0f;
                 }
               }
             }
@@ -2311,11 +2311,11 @@ namespace RaltaLia.Instruments.RalneVan
             {
               if (ptConveyor[i, 0] < 0)
               {
-                ptConveyor[i, 1] = (float)settings["MlFrictionTorque"].Value * ratio / maxTqSIUnits * 100.0f;
+                ptConveyor[i, 1] = (float)settings["MlFrictionTorque"].Value * ratio / fullScaleTorque * 100.0f;
               }
               else
               {
-                ptConveyor[i, 1] = -(float)settings["MlFrictionTorque"].Value * ratio / maxTqSIUnits * 100.0f;
+                ptConveyor[i, 1] = -(float)settings["MlFrictionTorque"].Value * ratio / fullScaleTorque * 100.0f;
               }
             }
 
@@ -2336,7 +2336,7 @@ namespace RaltaLia.Instruments.RalneVan
             for (int i = 0; i < ptCrane.GetLength(0); i++)
             {
               // Crane points are all set with the same sign for both directions of rotation.
-              ptCrane[i, 1] = (float)settings["MlFrictionTorque"].Value * ratio / maxTqSIUnits * 100.0f;
+              ptCrane[i, 1] = (float)settings["MlFrictionTorque"].Value * ratio / fullScaleTorque * 100.0f;
             }
 
             DisplayGraphTN(ptCrane);

@@ -1748,7 +1748,7 @@ namespace RaltaLia.Instruments.RalneVan
       // call of any energy update on this panel.
       double elapsed = (time - lastTime);
       this.lastTime = time;
-      elapsed /= 10000000.0;
+      elapsed /= TimeSpan.TicksPerSecond;
       energy += power * elapsed / (3600);
 
       meter.Precision = MeterPrecision(energy);

@@ -112,16 +112,16 @@ namespace RaltaLia.Instruments.RalneVan
             Application.EnableVisualStyles();
             LVLanguage.InitializeResourceManager();
             RalneVan ctrl;
-            RalneVanModule module2;
+            RalneVanModule module;
             if (args.Length >= 3)
             {
                 Trace.WriteLine("Starting RalneVan args = " + args[0] + " " + args[1] + " " + args[2]);
                 int uriPort = LVTcpBase.ParseURIPort(args[0]);
                 int clientPort = int.Parse(args[2]);
-                module2 = new RalneVanModule((IntPtr) Convert.ToInt32(args[1]), new RalneVanSettings(), uriPort);
-                module2.ClientPort = clientPort;
-                module2.Initialize();
-                ctrl = new RalneVan(module2, args[0], args[1]);
+                module = new RalneVanModule((IntPtr) Convert.ToInt32(args[1]), new RalneVanSettings(), uriPort);
+                module.ClientPort = clientPort;
+                module.Initialize();
+                ctrl = new RalneVan(module, args[0], args[1]);
                 if ((args.Length >= 4) && (args[3].ToLower() == "-lvqcmode"))
                 {
                     ctrl.ProgramMode = LVApp.ExecutingMode.LVQCMODE;
@@ -129,12 +129,12 @@ namespace RaltaLia.Instruments.RalneVan
             }
             else
             {
-                module2 = new RalneVanModule((IntPtr) 0, new RalneVanSettings(), 9190);
-                module2.Initialize();
-                ctrl = new RalneVan(module2, "tcp://localhost:" + 9165.ToString() + "/LVDacEmsAcq.rem", "");
+                module = new RalneVanModule((IntPtr) 0, new RalneVanSettings(), 9190);
+                module.Initialize();
+                ctrl = new RalneVan(module, "tcp://localhost:" + 9165.ToString() + "/LVDacEmsAcq.rem", "");
             }
-            ((RalneVanModuleForm) module2.ModuleForm).SetModule8960Index(0);
-            module2.StartThreads();
+            ((RalneVanModuleForm) module.ModuleForm).SetModule8960Index(0);
+            module.StartThreads();
             ctrl.run();
         }
 

@@ -129,7 +129,7 @@ namespace RaltaLia.Instruments.RalneVan
             }
             else
             {
-                module = new RalneVanModule((IntPtr) 0, new RalneVanSettings(), 9190);
+                module = new RalneVanModule(IntPtr.Zero, new RalneVanSettings(), 9190);
                 module.Initialize();
                 ctrl = new RalneVan(module, "tcp://localhost:" + 9165.ToString() + "/LVDacEmsAcq.rem", "");
             }

@@ -25,7 +25,7 @@ namespace RaltaLia.Instruments.RalneVan
                     createdObject = (RalneVan)LVApp.GetApp(typeof(RalneVan));
                     break;
                 case "IWindowsFormProxy":
-                    Form mainForm = ((LVApp)RalneVan.GetApp()).MainForm;
+                    Form mainForm = RalneVan.GetApp().MainForm;
                     // With no main form yet, null is returned instead of a proxy.
                     if (mainForm != null)
                         createdObject = new RalneVanFormProxy(mainForm);

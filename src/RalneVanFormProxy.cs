@@ -42,7 +42,7 @@ namespace RaltaLia.Instruments.RalneVan
                     // The language is also written to Settings[0]; that index is assumed to be the
                     // language entry.
                     RaltaLia.Localization.LVLanguage.SetLanguage(language);
-                    ((LVApp)RalneVan.GetApp()).Settings[0].Value = language;
+                    RalneVan.GetApp().Settings[0].Value = language;
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace RaltaLia.Instruments.RalneVan
             RalneVanModule m8960CtrlApp = RalneVan.GetApp().Module;
             RalneVanSerializable ralneVanSerial = new RalneVanSerializable();
             RalneVanModuleForm form = (RalneVanModuleForm)mInstrumentMainForm;
-            RalneVanSettings settings8960CtrlSettings = ((RalneVanModuleForm)form).Settings8960;
+            RalneVanSettings settings8960CtrlSettings = form.Settings8960;
             m8960CtrlApp.GetSettings(ref ralneVanSerial, settings8960CtrlSettings);
             return ralneVanSerial;
         }
@@ -106,7 +106,7 @@ namespace RaltaLia.Instruments.RalneVan
         {
             RalneVanModule the8960Ctrl = RalneVan.GetApp().Module;
             RalneVanModuleForm form = (RalneVanModuleForm)mInstrumentMainForm;
-            RalneVanSettings settings8960 = ((RalneVanModuleForm)form).Settings8960;
+            RalneVanSettings settings8960 = form.Settings8960;
             // Throws InvalidCastException if the deserialized object is not an
             // RalneVanSerializable.
             the8960Ctrl.SetSettings((RalneVanSerializable)ralneVanDeserialize, settings8960);

@@ -99,9 +99,7 @@ namespace RaltaLia.Instruments.RalneVan
 	    {
             RalneVan app = (RalneVan)LVApp.GetApp(typeof(RalneVan));
             LVBasicAcqDataProvider lACQ = null;
-            IFactory new_acqFactory = null;
-	        new_acqFactory = app.AcqFactory;
-			lACQ = (LVBasicAcqDataProvider)new_acqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider), 0, null);
+			lACQ = (LVBasicAcqDataProvider)app.AcqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider), 0, null);
 
             // The provider is created with a buffer size of 1, so UpdateData gets one LV8960Data
             // sample per callback.

@@ -68,7 +68,7 @@ namespace RaltaLia.Instruments.RalneVan
           for (int i = 0; i < size; i++)
           {
              // Reading i of channel 0 starts at byte i*4, so reading 3 spans bytes 12 to 15.
-             int _Index = (i * 4) + (channel * (7 * 4));
+             int _Index = (i * 4) + (channel * NB_BYTES);
              fixed (byte* _Ptr = &mData[_Index])
              {
                 // The four bytes are taken as a float in the host's byte order.

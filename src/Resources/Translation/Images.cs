@@ -23,7 +23,7 @@ namespace RaltaLia.Instruments.RalneVan.Resources.Translation
         /// because GetEntryAssembly returns null when the code is hosted from unmanaged code, and
         /// the type initializer would then fail.
         /// </summary>
-        private static string entryAssemblyName = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\";
+        private static string entryAssemblyDir = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\";
 
         internal static string Culture
         {
@@ -38,7 +38,7 @@ namespace RaltaLia.Instruments.RalneVan.Resources.Translation
             // The culture code sits between the program directory and the file name, giving a
             // layout of one subfolder per language. For example, with a French UI this yields
             // "<exe dir>\fr\RalneVan.ExternalRes.dll".
-            get { return entryAssemblyName + Culture + res; }
+            get { return entryAssemblyDir + Culture + res; }
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace RaltaLia.Instruments.RalneVan.Resources.Translation
                     // failure propagates to the caller. If the English library is also missing,
                     // this second LoadFrom throws out of the catch block and nothing is traced for
                     // either failure.
-                    ResAssembly = Assembly.LoadFrom(entryAssemblyName + "en\\" + res);
+                    ResAssembly = Assembly.LoadFrom(entryAssemblyDir + "en\\" + res);
                     Trace.WriteLine("RalneVanImageRes: " + e.ToString());
                 }
 

@@ -65,8 +65,8 @@ namespace RaltaLia.Instruments.RalneVan
             }
             else
             {
-                RalneVanModuleForm Temp8960Ctrl = (RalneVanModuleForm)mInstrumentMainForm;
-                Temp8960Ctrl.GetTableSetting(ref instrument, ref instrumentName, ref setting);
+                RalneVanModuleForm form = (RalneVanModuleForm)mInstrumentMainForm;
+                form.GetTableSetting(ref instrument, ref instrumentName, ref setting);
             }
         }
 
@@ -84,8 +84,8 @@ namespace RaltaLia.Instruments.RalneVan
             }
             else
             {
-                RalneVanModuleForm Temp8960Ctrl = (RalneVanModuleForm)mInstrumentMainForm;
-                Temp8960Ctrl.GetTableData(ref data);
+                RalneVanModuleForm form = (RalneVanModuleForm)mInstrumentMainForm;
+                form.GetTableData(ref data);
             }
         }
 
@@ -94,22 +94,22 @@ namespace RaltaLia.Instruments.RalneVan
         /// </summary>
         public override IEmsSerializable GetSettings()
         {
-            RalneVanModule m8960CtrlApp = RalneVan.GetApp().Module;
+            RalneVanModule module = RalneVan.GetApp().Module;
             RalneVanSerializable ralneVanSerial = new RalneVanSerializable();
             RalneVanModuleForm form = (RalneVanModuleForm)mInstrumentMainForm;
-            RalneVanSettings settings8960CtrlSettings = form.Settings8960;
-            m8960CtrlApp.GetSettings(ref ralneVanSerial, settings8960CtrlSettings);
+            RalneVanSettings settings = form.Settings8960;
+            module.GetSettings(ref ralneVanSerial, settings);
             return ralneVanSerial;
         }
 
         public override void SetSettings(IEmsSerializable ralneVanDeserialize, string daiVersion)
         {
-            RalneVanModule the8960Ctrl = RalneVan.GetApp().Module;
+            RalneVanModule module = RalneVan.GetApp().Module;
             RalneVanModuleForm form = (RalneVanModuleForm)mInstrumentMainForm;
             RalneVanSettings settings8960 = form.Settings8960;
             // Throws InvalidCastException if the deserialized object is not an
             // RalneVanSerializable.
-            the8960Ctrl.SetSettings((RalneVanSerializable)ralneVanDeserialize, settings8960);
+            module.SetSettings((RalneVanSerializable)ralneVanDeserialize, settings8960);
         }
 
         public override void UnitsChanged(int unitsType)

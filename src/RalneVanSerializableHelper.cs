@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using RaltaLia;
 using RaltaLia.LVDacEms.LVEmsCommon;
 using RaltaLia.Settings;
@@ -66,12 +65,6 @@ namespace RaltaLia.Instruments.RalneVan
                 return;
             }
 
-            // This holds the exact object that was locked, so Monitor.Exit in the finally block
-            // releases the same instance that Monitor.Enter acquired.
-            RalneVanSettings settingsReference = null;
-            // Monitor.Enter sets this to true only once the lock is held. The finally block then
-            // never calls Exit on a lock that was not acquired.
-            bool lockTaken = false;
             RalneVanModuleForm moduleForm = (RalneVanModuleForm)RalneVan.GetApp().MainForm;
 
             //Main Form Location and Size Settings
@@ -80,12 +73,10 @@ namespace RaltaLia.Instruments.RalneVan
             // entries are guarded by it.
             moduleForm.Size = ralneVanDeserialize.WindowSize;
 
-            try
+            //These lines are not thread-safe,
+            //So we lock the settings
+            lock (settings)
             {
-                //These lines are not thread-safe,
-                //So we lock the settings
-                Monitor.Enter(settingsReference = settings, ref lockTaken);
-
                 // LoadSwitch chooses which type is written first and which type drives the switch.
                 // With it set, the load type leads and the switch runs on LdType. Otherwise the
                 // supply type leads and the switch runs on PSType. The cast throws if the entry
@@ -339,15 +330,6 @@ namespace RaltaLia.Instruments.RalneVan
                 // The update signal follows SetMLUserDefined, so it fires only after the new table
                 // is in place.
                 moduleForm.MeterPanel.SetMLUserDefinedUpdated();
-            }
-            finally
-            {
-                // Because of this check, an exception thrown inside Monitor.Enter does not turn
-                // into a second exception from Exit.
-                if (lockTaken)
-                {
-                    Monitor.Exit(settingsReference);
-                }
             }
         }
 

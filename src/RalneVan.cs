@@ -131,7 +131,7 @@ namespace RaltaLia.Instruments.RalneVan
             {
                 module = new RalneVanModule(IntPtr.Zero, new RalneVanSettings(), 9190);
                 module.Initialize();
-                ctrl = new RalneVan(module, "tcp://localhost:" + 9165.ToString() + "/LVDacEmsAcq.rem", "");
+                ctrl = new RalneVan(module, "tcp://localhost:9165/LVDacEmsAcq.rem", "");
             }
             ((RalneVanModuleForm) module.ModuleForm).SetModule8960Index(0);
             module.StartThreads();

@@ -37,8 +37,6 @@ namespace RaltaLia.Instruments.RalneVan
 
         public override void OnTranslate(Object paramSender, EventArgs paramEvent)
 		{
-            RalneVanSettings settings8960Ctrl = ((RalneVanModuleForm) RalneVan.GetApp().MainForm).Settings8960;
-			
 			LVThreadSafe.SetPropertyFromResKey(this, typeof(RaltaLia.Instruments.RalneVan.Resources.Translation.Strings), "FormFrontPanel", "Text", null);
 			SelectImageFromLdType();
 			base.OnTranslate(paramSender, paramEvent);

@@ -353,13 +353,8 @@ namespace RaltaLia.Instruments.RalneVan
 
 		public void GetTableData(ref ArrayList data)
 		{
-			LVRecordData recordData = new LVRecordData();
-			
 			RaltaLia.Windows.Forms.Meter meter;
 			String precision;
-			LVModule module = RalneVan.GetApp().Module;
-
-            string instrument = RalneVan.GetApp().GetType().Name;
 
 			data.Clear();
 

@@ -99,8 +99,6 @@ namespace RaltaLia.Instruments.RalneVan
     /// keep both values at zero speed, so the curve jumps sign there.
     /// </summary>
     PointF[] dataTN = new PointF[20];
-		int nbRow = 1;
-		int nbColumn = 6;
     private LVButton buttonEdit;
     private LVCheckBox buttonStartStop;
     private System.Windows.Forms.PictureBox pictureBoxLedOn;

@@ -98,13 +98,12 @@ namespace RaltaLia.Instruments.RalneVan
 	    protected IAcqDataProvider InitializeData()
 	    {
             RalneVan app = (RalneVan)LVApp.GetApp(typeof(RalneVan));
-            LVBasicAcqDataProvider lACQ = null;
-			lACQ = (LVBasicAcqDataProvider)app.AcqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider), 0, null);
+            LVBasicAcqDataProvider provider = (LVBasicAcqDataProvider)app.AcqFactory.CreateMultiInstance(typeof(LVBasicAcqDataProvider), 0, null);
 
             // The provider is created with a buffer size of 1, so UpdateData gets one LV8960Data
             // sample per callback.
-            lACQ.InitDataReception(typeof(LV8960Data), 1);// Buffer size 1
-            return lACQ; 
+            provider.InitDataReception(typeof(LV8960Data), 1);// Buffer size 1
+            return provider; 
 		}
 
 		protected void UpdateData(LVAcqData[] aData)

@@ -235,8 +235,7 @@ namespace RaltaLia.Instruments.RalneVan
 
         protected override void OnMenuItemClick(object sender, EventArgs e)
         {
-            string sId = ((LVModuleMenuEventArgs)e).Id;
-            switch (sId)
+            switch (((LVModuleMenuEventArgs)e).Id)
             {
                 // These ids match the ones given to the menu items through idProvider in
                 // InitializeComponent.
@@ -267,9 +266,7 @@ namespace RaltaLia.Instruments.RalneVan
 
         private void OpenFile(string fileName)
         {
-            BinaryReader br = null;
-            FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-            br = new BinaryReader(fs);
+            BinaryReader br = new BinaryReader(new FileStream(fileName, FileMode.Open, FileAccess.Read));
             float[,] ptList;
             
             try
@@ -299,9 +296,7 @@ namespace RaltaLia.Instruments.RalneVan
         /// </summary>
         private void SaveFile(string fileName)
         {
-            BinaryWriter bw = null;
-            FileStream fs = new FileStream(fileName, FileMode.Create);
-            bw = new BinaryWriter(fs);
+            BinaryWriter bw = new BinaryWriter(new FileStream(fileName, FileMode.Create));
 
             bw.Write(dataGridView.Rows.Count);
             for(int i = 0;i < dataGridView.Rows.Count;i++)

@@ -34,7 +34,7 @@ namespace RaltaLia.Instruments.RalneVan
         private RaltaLia.Windows.Forms.LVLabel labelNDesc;
         private RaltaLia.Windows.Forms.LVLabel labelYAxis;
         private RaltaLia.Windows.Forms.LVLabel labelXAxis;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Speed;
         private System.Windows.Forms.DataGridViewTextBoxColumn Torque;
         private RaltaLia.Windows.Forms.LVLanguagePropertyProvider languageProvider;
         private RaltaLia.Windows.Forms.LVIdPropertyProvider idProvider;
@@ -338,7 +338,7 @@ namespace RaltaLia.Instruments.RalneVan
             this.btnCancel = new RaltaLia.Windows.Forms.LVButton();
             this.graphicPanel = new RaltaLia.Windows.Forms.LVGraphicPanel();
             this.dataGridView = new RaltaLia.Instruments.LVDataTable.LVDataGridViewClickable();
-            this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Speed = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Torque = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.labelTDesc = new RaltaLia.Windows.Forms.LVLabel();
             this.labelNDesc = new RaltaLia.Windows.Forms.LVLabel();
@@ -407,7 +407,7 @@ namespace RaltaLia.Instruments.RalneVan
             this.dataGridView.AllowUserToResizeRows = false;
             this.dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.Column1,
+            this.Speed,
             this.Torque});
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle4.BackColor = System.Drawing.SystemColors.Window;
@@ -431,14 +431,14 @@ namespace RaltaLia.Instruments.RalneVan
             this.dataGridView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellEndEdit);
             this.dataGridView.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.OnCellValidating);
             // 
-            // Column1
+            // Speed
             // 
             dataGridViewCellStyle3.Format = "N2";
             dataGridViewCellStyle3.NullValue = null;
-            this.Column1.DefaultCellStyle = dataGridViewCellStyle3;
-            this.Column1.HeaderText = "Speed";
-            this.Column1.Name = "Column1";
-            this.Column1.Width = 80;
+            this.Speed.DefaultCellStyle = dataGridViewCellStyle3;
+            this.Speed.HeaderText = "Speed";
+            this.Speed.Name = "Speed";
+            this.Speed.Width = 80;
             // 
             // Torque
             // 
